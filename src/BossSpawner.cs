@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class BossSpawner : MonoBehaviour
+{
+    [SerializeField]
+    private GameObject[] boss;
+
+    private int i;
+
+    public float time;
+
+    private GameObject isBoss;
+
+    private void Start()
+    {
+    }
+
+    private void Update()
+    {
+        // Spawning starts once this many seconds have passed since level load and keeps checking
+        // every frame after that.
+        if (Time.timeSinceLevelLoad > time)
+        {
+            isBoss = GameObject.FindGameObjectWithTag("Boss");
+            // Only one boss may exist at a time; the next prefab in order spawns once the tagged
+            // Boss is gone, and nothing spawns after the array runs out.
+            if (i < boss.Length && isBoss == null)
+            {
+                Instantiate(boss[i], transform.position, Quaternion.identity);
+                i++;
+            }
+        }
+    }
+}
