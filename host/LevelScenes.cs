@@ -1,20 +1,361 @@
 using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 
 /// <summary>
-/// Placeholder until the scenes are written.
+/// The single-player levels, built in code as their scenes hold them: level1 leads to level2,
+/// level2 (the same level with tougher enemies) back to the main menu. And the side-view scene.
 /// </summary>
 public static class LevelScenes
 {
     public static void Level1()
     {
+        Level(1, 2, 1f, 2f, false, 120f, "level2");
     }
 
     public static void Level2()
     {
+        Level(2, 4, 1.5f, 1.5f, true, 150f, "MainMenu");
     }
 
     public static void SideView()
     {
+        SideViewScene.Build();
     }
 
+    /// <summary>
+    /// The ability buttons in ability order (slotAbility 1 to 10, abilities[0] to [9]).
+    /// </summary>
+    static readonly string[] AbilityNames =
+    {
+        "SBeam", "Shield", "Mine", "SBullet", "BlueBomb", "BlueBeam", "Rockets", "FrontShield", "YellowBomb", "WhiteBomb"
+    };
+
+    /// <summary>
+    /// One level with the GameManagerScript settings that its enemies read, its boss time and the
+    /// scene that its next-level panel opens.
+    /// </summary>
+    static void Level(int dammage, int health, float speed, float fireRate, bool up1, float bossTime, string nextLevel)
+    {
+        GameManagerScript manager = Build.Add<GameManagerScript>("GameManager", null, "GameManager");
+        manager.dammage = dammage;
+        manager.health = health;
+        manager.speed = speed;
+        manager.fireRate = fireRate;
+        manager.up1 = up1;
+        manager.beamSprite = new Sprite();
+        manager.nextLevel = nextLevel;
+
+        GameObject canvas = Build.Obj("Canvas");
+        PlayerScript player = Player(canvas);
+
+        // The controller: level music, and a trigger above the screen that removes the shots
+        // that fly out (anything but the Player).
+        GamePlayController game = Build.Add<GamePlayController>("GamePlayController");
+        game.gameObject.AddComponent<AudioSource>();
+        game.transform.position = new Vector3(0, 9f);
+        LevelPrefabs.Collider(game.gameObject, 30f, 2f);
+        game.ads = Build.Add<AdMob>("AdMob");
+
+        // HUD.
+        LevelStore.Label("ScoreText", canvas, "Score");
+        game.scoreText = Build.Text("Score", canvas);
+        game.lifeText = Build.Text("Lives", canvas);
+        game.livesText = Build.Text("Hearts", canvas);
+        game.coinText = Build.Text("Coins", canvas);
+        LevelStore.LabelButton("Pause", canvas, game.Pause, "Pause");
+        game.pauseText = LevelStore.Label("Paused", canvas, "Paused").gameObject;
+        game.pauseText.SetActive(false);
+
+        // Fire: held (pointer down and up) for a stream of shots, tapped for one.
+        Button fire = Build.Button("Fire", canvas, player.Fire);
+        EventTrigger trigger = fire.gameObject.AddComponent<EventTrigger>();
+        trigger.triggers.Add(Entry(EventTriggerType.PointerDown, player.FirePress));
+        trigger.triggers.Add(Entry(EventTriggerType.PointerUp, player.FireUnpress));
+        Build.Button("Shop", canvas, game.StoreOn);
+
+        AbilityButtons(canvas, game, player);
+
+        PressToPlay press = LevelStore.LabelButton("PTP", canvas, null, "Press To Play").gameObject.AddComponent<PressToPlay>();
+        press.GetComponent<Button>().onClick.AddListener(press.OnPress);
+
+        // Pause panel, with the ship's description and the languages.
+        game.pausePanel = Build.Obj("PausePanel", canvas);
+        PausePanel pausePanel = game.pausePanel.AddComponent<PausePanel>();
+        LevelStore.LabelButton("Continue", game.pausePanel, game.ContinuePause, "Continue");
+        LevelStore.LabelButton("Replay", game.pausePanel, game.Replay, "Replay");
+        LevelStore.LabelButton("Main Menu", game.pausePanel, game.MainMenu, "Main Menu");
+        Build.Button("ShipInfo", game.pausePanel, pausePanel.ShowShipPanel);
+        Build.Button("Language", game.pausePanel, pausePanel.ShowCountPanel);
+        pausePanel.shipDes = ShipPanel(canvas);
+        pausePanel.countries = Countries(canvas);
+
+        game.gameoverPanel = Build.Obj("GameOverPanel", canvas);
+        LevelStore.LabelButton("Continue", game.gameoverPanel, game.ContinueGameOver, "Continue");
+        LevelStore.LabelButton("Replay", game.gameoverPanel, game.Replay, "Replay");
+        LevelStore.LabelButton("Main Menu", game.gameoverPanel, game.MainMenu, "Main Menu");
+        game.gameoverPanel.SetActive(false);
+
+        // No hearts left: this panel comes up (under Canvas, tagged Extra) while the video plays.
+        game.heartsPanel = Build.Prefab("Extra Life Panel", "Extra");
+        LevelStore.Label("Extra", game.heartsPanel, "You Don't Have Enough Extra Lives");
+
+        game.store = LevelStore.Panel(canvas);
+        Build.Button("StoreOff", game.store, game.StoreOff);
+
+        GameObject next = Build.Obj("NextLevelPanel", canvas);
+        manager.nextLevelPanel = next.AddComponent<NextLevelPanel>();
+        Build.Button("Next", next, manager.nextLevelPanel.NextLevel);
+        next.SetActive(false);
+
+        // Spawners: the enemies come from above (LeftEnemy from the left, RightEnemy from the
+        // right), bombers and bosses from below.
+        Spawner("EnemySpawner", new Vector3(0, 5.5f), LevelPrefabs.Enemy(), 3f, 3f, 8f, 12f, 3, 0.6f);
+        Spawner("LeftEnemySpawner", new Vector3(-3.5f, 4f), LevelPrefabs.LeftEnemy(), 2f, 10f, 10f, 15f, 2, 0.8f);
+        Spawner("RightEnemySpawner", new Vector3(3.5f, 4f), LevelPrefabs.RightEnemy(), 2f, 15f, 10f, 15f, 2, 0.8f);
+        Spawner("KamikaziSpawner", new Vector3(2f, 6f), LevelPrefabs.Kamikazi(), 1f, 20f, 12f, 18f, 1, 1f);
+
+        MetorSpawner metors = Build.Add<MetorSpawner>("MetorSpawner");
+        metors.transform.position = new Vector3(0, 6f);
+        metors.metor = LevelPrefabs.Metor();
+
+        BomberSpawner bombers = Build.Add<BomberSpawner>("BomberSpawner");
+        bombers.gameObject.AddComponent<AudioSource>();
+        bombers.transform.position = new Vector3(-1.2f, -6f);
+        bombers.bomber = LevelPrefabs.Bomber("Bomber", null);
+
+        BossSpawner bosses = Build.Add<BossSpawner>("BossSpawner");
+        bosses.transform.position = new Vector3(1.3f, -6f);
+        bosses.time = bossTime;
+        LevelPrefabs.Set(bosses, "boss", new GameObject[] { LevelPrefabs.Boss("Boss1", 2), LevelPrefabs.Boss("Boss2", 3) });
+        manager.bossSpawner = bosses;
+    }
+
+    static EventTrigger.Entry Entry(EventTriggerType type, UnityAction action)
+    {
+        EventTrigger.Entry entry = new EventTrigger.Entry();
+        entry.eventID = type;
+        entry.callback.AddListener(data => action());
+        return entry;
+    }
+
+    /// <summary>
+    /// The player's ship (named and tagged Player) with its children: the Ship sprite, the gun
+    /// lights, the cannon guides and the ability visuals; its health slider on the canvas.
+    /// </summary>
+    static PlayerScript Player(GameObject canvas)
+    {
+        GameObject ship = Build.Obj("Player", null, "Player");
+        ship.AddComponent<AudioSource>();
+        LevelPrefabs.Collider(ship, 0.8f, 0.8f);
+        PlayerScript player = ship.AddComponent<PlayerScript>();
+        player.speed = 0.2f;
+        player.ship = Build.Obj("Ship", ship);
+        LevelPrefabs.Sprite(player.ship);
+        // The gun lights, cannon guides and ability visuals sit on the Ship sprite: the respawn
+        // blink switches the ship's other children (shields, hits, lightning) off and on again.
+        GameObject body = player.ship;
+        player.bullet2 = Part("bullet2", body, false);
+        player.bullet3 = Part("bullet3", body, false);
+        player.bullet4 = Part("bullet4", body, false);
+        player.sCannon = Part("sCannon", body, true);
+        player.dCannon = Part("dCannon", body, false);
+        player.tCannon = Part("tCannon", body, false);
+        player.qCannon = Part("qCannon", body, false);
+        player.fShActivator = Part("fShActivator", body, false);
+        player.shActivator = Part("shActivator", body, false);
+        player.buLight = Part("buLight", body, false);
+        player.laserCannon = Part("laserCannon", body, false);
+        player.bombCannons = Part("bombCannons", body, false);
+        player.beamCannon = Part("beamCannon", body, false);
+        LevelPrefabs.Set(player, "explosion", new AudioClip());
+        LevelPrefabs.Set(player, "respawn", new AudioClip());
+        LevelPrefabs.Set(player, "engine", new AudioClip());
+        LevelPrefabs.Player(player);
+
+        player.healthSlider = Build.Add<Slider>("Health", canvas);
+        player.healthSlider.maxValue = 10;
+        player.healthSlider.value = 10;
+        return player;
+    }
+
+    static GameObject Part(string name, GameObject ship, bool active)
+    {
+        GameObject part = Build.Obj(name, ship);
+        LevelPrefabs.Sprite(part);
+        part.SetActive(active);
+        return part;
+    }
+
+    /// <summary>
+    /// The ten ability buttons, off screen until Start moves the equipped ones onto their slots'
+    /// placeholders; each runs its ability and its cooldown, shown on its Timer child.
+    /// </summary>
+    static void AbilityButtons(GameObject canvas, GamePlayController game, PlayerScript player)
+    {
+        UnityAction[] abilities =
+        {
+            player.SBeam, player.Shield, player.Mine, player.SBullet, player.BlueBomb,
+            player.BlueBeam, player.Rockets, player.FrontShield, player.YellowBomd, player.WhiteBomb
+        };
+        UnityAction[] timers =
+        {
+            game.Button1Timer, game.Button2Timer, game.Button3Timer, game.Button4Timer, game.Button5Timer,
+            game.Button6Timer, game.Button7Timer, game.Button8Timer, game.Button9Timer, game.Button10Timer
+        };
+        Button[] buttons = new Button[10];
+        GameObject[] texts = new GameObject[10];
+        for (int i = 0; i < 10; i++)
+        {
+            buttons[i] = Build.Button(AbilityNames[i], canvas, abilities[i]);
+            buttons[i].onClick.AddListener(timers[i]);
+            buttons[i].transform.position = new Vector3(0, -20f);
+            buttons[i].gameObject.AddComponent<Animator>();
+            buttons[i].gameObject.AddComponent<EventTrigger>();
+            ButtonsLock lockButton = buttons[i].gameObject.AddComponent<ButtonsLock>();
+            lockButton.numb = i;
+            lockButton.lockSprite = new Sprite();
+            texts[i] = Build.Text("Timer", buttons[i].gameObject).gameObject;
+            texts[i].SetActive(false);
+        }
+        game.button1 = buttons[0];
+        game.button2 = buttons[1];
+        game.button3 = buttons[2];
+        game.button4 = buttons[3];
+        game.button5 = buttons[4];
+        game.button6 = buttons[5];
+        game.button7 = buttons[6];
+        game.button8 = buttons[7];
+        game.button9 = buttons[8];
+        game.button10 = buttons[9];
+        game.button1Text = texts[0];
+        game.button2Text = texts[1];
+        game.button3Text = texts[2];
+        game.button4Text = texts[3];
+        game.button5Text = texts[4];
+        game.button6Text = texts[5];
+        game.button7Text = texts[6];
+        game.button8Text = texts[7];
+        game.button9Text = texts[8];
+        game.button10Text = texts[9];
+
+        // The slots' placeholders along the bottom, shown by Start when a slot is open and empty.
+        GameObject[] places = new GameObject[6];
+        for (int i = 0; i < 6; i++)
+        {
+            places[i] = Build.Obj("Pos" + (i + 1), canvas);
+            places[i].AddComponent<Image>();
+            places[i].transform.position = new Vector3(-2.5f + i, -4.5f);
+            places[i].SetActive(false);
+        }
+        game.button1Pos = places[0];
+        game.button2Pos = places[1];
+        game.button3Pos = places[2];
+        game.button4Pos = places[3];
+        game.button5Pos = places[4];
+        game.button6Pos = places[5];
+    }
+
+    /// <summary>
+    /// The ship-description panel (ShipDisc): per ability its lock, damage and cooldown labels, its
+    /// button (green when equipped) and its upgrade animation; the ship's cannons; health, repair.
+    /// </summary>
+    static GameObject ShipPanel(GameObject canvas)
+    {
+        GameObject panel = Build.Obj("ShipDisc", canvas);
+        ShipDisc disc = panel.AddComponent<ShipDisc>();
+        UnityAction[] buttonClicks =
+        {
+            disc.Button1, disc.Button2, disc.Button3, disc.Button4, disc.Button5,
+            disc.Button6, disc.Button7, disc.Button8, disc.Button9, disc.Button10
+        };
+        UnityAction[] statClicks =
+        {
+            disc.Btn1, disc.Btn2, disc.Btn3, disc.Btn4, disc.Btn5, disc.Btn6, disc.Btn7, disc.Btn8, disc.Btn9, disc.Btn10
+        };
+        disc.locks = new GameObject[10];
+        disc.dmg = new GameObject[10];
+        disc.cd = new GameObject[10];
+        disc.buttons = new GameObject[10];
+        for (int i = 0; i < 10; i++)
+        {
+            disc.buttons[i] = Build.Button("Disc" + (i + 1), panel, buttonClicks[i]).gameObject;
+            Build.Button("Stat" + (i + 1), panel, statClicks[i]);
+            disc.locks[i] = Build.Obj("Lock" + (i + 1), panel);
+            disc.dmg[i] = Build.Text("Dmg" + (i + 1), panel).gameObject;
+            disc.cd[i] = Build.Text("Cd" + (i + 1), panel).gameObject;
+        }
+        disc.fShActivator = Animated("FrontShieldView", panel);
+        disc.shActivator = Animated("ShieldView", panel);
+        disc.buLight = Animated("LightView", panel);
+        disc.laserCannon = Animated("LaserView", panel);
+        disc.bombCannons = Animated("BombsView", panel);
+        disc.beamCannon = Animated("BeamView", panel);
+        disc.health = Build.Text("ShipHealth", panel).gameObject;
+        disc.repair = Build.Text("ShipRepair", panel).gameObject;
+        disc.sBeamA = Animated("SBeamA", panel);
+        disc.shieldA = Animated("ShieldA", panel);
+        disc.mineA = Animated("MineA", panel);
+        disc.lightningA = Animated("LightningA", panel);
+        disc.bBombA = Animated("BBombA", panel);
+        disc.bBeamA = Animated("BBeamA", panel);
+        disc.rocket1A = Animated("Rocket1A", panel);
+        disc.rocket2A = Animated("Rocket2A", panel);
+        disc.fShieldA = Animated("FShieldA", panel);
+        disc.yBombA1 = Animated("YBombA1", panel);
+        disc.yBombA2 = Animated("YBombA2", panel);
+        disc.wBombA = Animated("WBombA", panel);
+        Build.Button("Close", panel, disc.Close);
+        panel.SetActive(false);
+        return panel;
+    }
+
+    static GameObject Animated(string name, GameObject parent)
+    {
+        GameObject obj = Build.Obj(name, parent);
+        obj.AddComponent<Image>();
+        obj.AddComponent<Animator>();
+        return obj;
+    }
+
+    /// <summary>
+    /// The language panel of the pause menu: one button a language (Languages.SetLanguage) and a
+    /// close button (StoreButton.ClosePanel).
+    /// </summary>
+    static GameObject Countries(GameObject canvas)
+    {
+        GameObject panel = Build.Obj("Countries", canvas);
+        Languages languages = panel.AddComponent<Languages>();
+        for (int i = 0; i < MenuScenes.LanguageNames.Length; i++)
+        {
+            int language = i;
+            Build.Button(MenuScenes.LanguageNames[i], panel, () => languages.SetLanguage(language));
+        }
+        Button closeButton = Build.Button("CloseCountries", panel, null);
+        StoreButton close = closeButton.gameObject.AddComponent<StoreButton>();
+        close.panel = panel;
+        closeButton.onClick.AddListener(close.ClosePanel);
+        panel.SetActive(false);
+        return panel;
+    }
+
+    /// <summary>
+    /// An EnemySpawner of that enemy: speed (times the level's), first wave, gap between waves,
+    /// ships a wave and the time between them.
+    /// </summary>
+    static void Spawner(string name, Vector3 position, GameObject enemy, float speed, float first, float min, float max,
+        int number, float dif)
+    {
+        EnemySpawner spawner = Build.Add<EnemySpawner>(name);
+        spawner.gameObject.AddComponent<AudioSource>();
+        spawner.transform.position = position;
+        spawner.Enemy1 = enemy;
+        spawner.speed = speed;
+        spawner.fireTime = first;
+        spawner.min = min;
+        spawner.max = max;
+        spawner.spawnNumber = number;
+        spawner.spawnDif = dif;
+    }
 }

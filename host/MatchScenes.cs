@@ -1,20 +1,402 @@
 using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 
 /// <summary>
-/// Placeholder until the scenes are written.
+/// The two-player match: ControllerSelectMultiPlayer (MultiSelect), MultiMenu (MPManager and the
+/// connection handler, tagged CH and kept into Room) and Room (MultiGameController, Player1, the
+/// opponent's ship tagged Player2, the units and the copies of the opponent's shots and units).
 /// </summary>
 public static class MatchScenes
 {
+    /// <summary>
+    /// The ability buttons in ability order (slotAbility 1 to 10), as in the levels.
+    /// </summary>
+    static readonly string[] AbilityNames =
+    {
+        "SBeam", "Shield", "Mine", "SBullet", "BlueBomb", "BlueBeam", "Rockets", "FrontShield", "YellowBomb", "WhiteBomb"
+    };
+
+    /// <summary>
+    /// The ship's parts that "sp" shows on the opponent's ship; the single cannon starts shown.
+    /// </summary>
+    static readonly string[] Parts =
+    {
+        "sCannon", "dCannon", "tCannon", "qCannon", "fShActivator", "shActivator", "buLight", "laserCannon",
+        "bombCannons", "beamCannon"
+    };
+
     public static void ControllerSelectMultiPlayer()
     {
+        GameObject canvas = Build.Obj("Canvas");
+        LevelStore.Label("CS", canvas, "Controller Select");
+        MultiSelect select = Build.Add<MultiSelect>("MultiSelect");
+        Build.Button("Stick", canvas, select.Stick);
+        Build.Button("Buttons", canvas, select.Buttons);
+        Build.Button("Phone", canvas, select.Phone);
+        Build.Button("MainMenu", canvas, select.MainMenu);
     }
 
     public static void MultiMenu()
     {
+        GameObject canvas = Build.Obj("Canvas");
+        ConnectionHandler handler = Build.Add<ConnectionHandler>("CH", null, "CH");
+        MPManager manager = Build.Add<MPManager>("MPManager");
+        handler.mpManager = manager;
+        manager.signInButton = Build.Button("SignIn", canvas, handler.SignIn);
+        manager.quickMatchButton = LevelStore.LabelButton("QMatch", canvas, handler.QuickMatch, "Quick Match");
+        manager.inviteButton = LevelStore.LabelButton("Invite", canvas, handler.Invite, "Invite");
+        manager.signOutButton = Build.Button("SignOut", canvas, handler.SignOut);
+        Build.Button("MainMenu", canvas, handler.MainMenu);
+
+        // The copies of the opponent's shots, each tagged M and the tag of the shot it copies.
+        handler.shots = new GameObject[]
+        {
+            Copy("MBullet", 1, 0.2f, 0.4f), Copy("MSBullet", 5, 0.2f, 0.4f), Copy("MMine", 5, 0.2f, 0.4f),
+            Copy("MSBeam", 100, 0.3f, 2f), Copy("MBBomb", 200, 0.2f, 0.4f), Copy("MRocket", 200, 0.2f, 0.4f),
+            Copy("MYBomb", 200, 0.2f, 0.4f), Copy("MWBomb", 200, 0.2f, 0.4f)
+        };
+        foreach (GameObject shot in handler.shots)
+        {
+            shot.AddComponent<Destroy>();
+        }
+        handler.shield = ShieldCopy("MShield", 1.6f, 1.6f);
+        handler.fShield = ShieldCopy("MFShield", 1.6f, 0.5f);
+        // The blue beam stands on the opponent's ship (parented to it) and does not move.
+        handler.bBeam = Copy("MBBeam", 200, 0.5f, 4.7f);
+        handler.bBeam.GetComponent<MultiShoot>().speed = 0f;
+        handler.lightning = Build.Prefab("lightning");
+        LevelPrefabs.Sprite(handler.lightning);
+        handler.explosion = LevelPrefabs.Effect("explosion");
     }
 
     public static void Room()
     {
+        GameObject canvas = Build.Obj("Canvas");
+
+        // The controller: the match music, and a trigger above the screen that removes what flies
+        // out (anything but the two ships).
+        MultiGameController game = Build.Add<MultiGameController>("MultiGameController");
+        game.gameObject.AddComponent<AudioSource>();
+        game.transform.position = new Vector3(0, 9f);
+        LevelPrefabs.Collider(game.gameObject, 30f, 2f);
+
+        Player1 player = Player(canvas);
+        game.player = player.gameObject;
+        Opponent();
+
+        game.lifeText = Build.Text("Lives", canvas, "3");
+        Button fire = Build.Button("Fire", canvas, player.Fire);
+        EventTrigger trigger = fire.gameObject.AddComponent<EventTrigger>();
+        trigger.triggers.Add(Entry(EventTriggerType.PointerDown, player.FirePress));
+        trigger.triggers.Add(Entry(EventTriggerType.PointerUp, player.FireUnpress));
+        AbilityButtons(canvas, game, player);
+
+        // The units: sent from the spawn line below the screen; the opponent's copies come down
+        // from the mirrored line above.
+        game.position = Build.Obj("UnitSpawn");
+        game.position.transform.position = new Vector3(0, -5.5f);
+        game.ship = Unit("ShipUnit");
+        game.kamikaze = Unit("KamikazeUnit");
+        game.bomber = Unit("BomberUnit");
+        game.shipCopy = ShipCopy();
+        game.kamikazeCopy = KamiCopy();
+        game.bomberCopy = BomberCopy();
+        game.mbutton1 = UnitButton("SendShip", canvas, game.SendShip, game.MButton1Timer, out game.text1, out game.t1);
+        game.mbutton2 = UnitButton("SendKamikaze", canvas, game.SendKamikaze, game.MButton2Timer, out game.text2, out game.t2);
+        game.mbutton3 = UnitButton("SendBomber", canvas, game.SendBomber, game.MButton3Timer, out game.text3, out game.t3);
+
+        game.winPanel = EndPanel("WinPanel", canvas, "win", "You Win", game);
+        game.losePanel = EndPanel("LosePanel", canvas, "lose", "you lose", game);
+        EndPanel("DCPanel", canvas, "DC", "Opponent Disconnected", game);
     }
 
+    /// <summary>
+    /// A copy of one of the opponent's projectiles (MultiShoot, Dammage, collider).
+    /// </summary>
+    static GameObject Copy(string tag, int dammage, float width, float height)
+    {
+        GameObject shot = Build.Prefab(tag, tag);
+        MultiShoot script = shot.AddComponent<MultiShoot>();
+        script.axes = MultiShoot.Axes.y;
+        script.speed = 10f;
+        script.explosion = LevelPrefabs.Effect("explosion");
+        script.exp = new AudioClip();
+        shot.AddComponent<Dammage>().SetDammage(dammage);
+        LevelPrefabs.Collider(shot, width, height);
+        LevelPrefabs.Sprite(shot);
+        shot.AddComponent<AudioSource>();
+        return shot;
+    }
+
+    /// <summary>
+    /// A copy of one of the opponent's shields (MultiShield), which stops this player's shots.
+    /// </summary>
+    static GameObject ShieldCopy(string name, float width, float height)
+    {
+        GameObject shield = Build.Prefab(name);
+        shield.AddComponent<MultiShield>().exp = LevelPrefabs.Effect("shieldExp");
+        LevelPrefabs.Collider(shield, width, height);
+        LevelPrefabs.Sprite(shield);
+        return shield;
+    }
+
+    static EventTrigger.Entry Entry(EventTriggerType type, UnityAction action)
+    {
+        EventTrigger.Entry entry = new EventTrigger.Entry();
+        entry.eventID = type;
+        entry.callback.AddListener(data => action());
+        return entry;
+    }
+
+    static GameObject Part(string name, GameObject ship, bool active)
+    {
+        GameObject part = Build.Obj(name, ship);
+        LevelPrefabs.Sprite(part);
+        part.SetActive(active);
+        return part;
+    }
+
+    /// <summary>
+    /// This player's ship (named and tagged Player) with the children, shots and abilities of the
+    /// levels' ship, and its health slider on the canvas.
+    /// </summary>
+    static Player1 Player(GameObject canvas)
+    {
+        GameObject ship = Build.Obj("Player", null, "Player");
+        ship.AddComponent<AudioSource>();
+        LevelPrefabs.Collider(ship, 0.8f, 0.8f);
+        Player1 player = ship.AddComponent<Player1>();
+        player.speed = 0.2f;
+        player.ship = Build.Obj("Ship", ship);
+        LevelPrefabs.Sprite(player.ship);
+        player.bullet2 = Part("bullet2", ship, false);
+        player.bullet3 = Part("bullet3", ship, false);
+        player.bullet4 = Part("bullet4", ship, false);
+        player.sCannon = Part("sCannon", ship, true);
+        player.dCannon = Part("dCannon", ship, false);
+        player.tCannon = Part("tCannon", ship, false);
+        player.qCannon = Part("qCannon", ship, false);
+        player.fShActivator = Part("fShActivator", ship, false);
+        player.shActivator = Part("shActivator", ship, false);
+        player.buLight = Part("buLight", ship, false);
+        player.laserCannon = Part("laserCannon", ship, false);
+        player.bombCannons = Part("bombCannons", ship, false);
+        player.beamCannon = Part("beamCannon", ship, false);
+        LevelPrefabs.Set(player, "explosion", new AudioClip());
+        LevelPrefabs.Set(player, "respawn", new AudioClip());
+        LevelPrefabs.Set(player, "engine", new AudioClip());
+
+        player.hit = LevelPrefabs.Effect("hit");
+        player.shot = LevelPrefabs.Projectile("Shot", "bullet", 1, 10f);
+        player.sshot = LevelPrefabs.Projectile("SShot", "SBullet", 5, 10f);
+        player.doubleShot = LevelPrefabs.Volley("DoubleShot", "bullet", 1, 2);
+        player.sDoubleShot = LevelPrefabs.Volley("SDoubleShot", "SBullet", 5, 2);
+        player.tripleShot = LevelPrefabs.Volley("TripleShot", "bullet", 1, 3);
+        player.sTripleShot = LevelPrefabs.Volley("STripleShot", "SBullet", 5, 3);
+        player.quadraShot = LevelPrefabs.Volley("QuadraShot", "bullet", 1, 4);
+        player.sQuadraShot = LevelPrefabs.Volley("SQuadraShot", "SBullet", 5, 4);
+        player.flare = LevelPrefabs.Projectile("Mine", "flare", 5, 5f);
+        player.flare.AddComponent<Destroy>();
+        // The blue beam goes to the opponent as BB, so it carries no Shoot (which would send it
+        // again as a shot).
+        player.blueBeam = Build.Prefab("BlueBeam", "BBeam");
+        player.blueBeam.AddComponent<Dammage>().SetDammage(10);
+        LevelPrefabs.Collider(player.blueBeam, 0.5f, 4.7f);
+        LevelPrefabs.Sprite(player.blueBeam);
+        player.blueBeam.AddComponent<Destroy>();
+        player.blueBomb = LevelPrefabs.Projectile("BlueBomb", "BBomb", 200, 5f);
+        player.yellowBomb = LevelPrefabs.Projectile("YellowBomb", "YBomb", 200, 5f);
+        player.whiteBomb = LevelPrefabs.Projectile("WhiteBomb", "WBomb", 200, 5f);
+        player.rocket = LevelPrefabs.Projectile("Rocket", "Rocket", 200, 8f);
+        player.sBeam = LevelPrefabs.Projectile("SBeam", "SBeam", 100, 6f);
+        player.sBeam.GetComponent<Collider2D>().size = new Vector2(0.3f, 2f);
+        player.shield = LevelPrefabs.Shield("Shield", "Shield", 1.6f, 1.6f);
+        player.frontShield = LevelPrefabs.Shield("FrontShield", "FShield", 1.6f, 0.5f);
+        player.lightning = Build.Prefab("lightning");
+        LevelPrefabs.Sprite(player.lightning);
+
+        player.healthSlider = Build.Add<Slider>("Health", canvas);
+        player.healthSlider.maxValue = 10;
+        player.healthSlider.value = 10;
+        return player;
+    }
+
+    /// <summary>
+    /// The opponent's ship (tagged Player2), facing down from the top: the same parts as Player1
+    /// and its health slider.
+    /// </summary>
+    static void Opponent()
+    {
+        GameObject ship = Build.Obj("Player2", null, "Player2");
+        ship.transform.position = new Vector3(0, 2.7f);
+        ship.transform.rotation = Quaternion.Euler(0, 0, 180);
+        LevelPrefabs.Sprite(Build.Obj("Ship", ship));
+        for (int i = 0; i < Parts.Length; i++)
+        {
+            Part(Parts[i], ship, i == 0);
+        }
+        Slider health = Build.Add<Slider>("Health2", ship);
+        health.maxValue = 10;
+        health.value = 10;
+    }
+
+    /// <summary>
+    /// The ten ability buttons, off screen until Start moves the equipped ones onto their slots'
+    /// placeholders; each runs its ability and its cooldown, shown on its Timer child.
+    /// </summary>
+    static void AbilityButtons(GameObject canvas, MultiGameController game, Player1 player)
+    {
+        UnityAction[] abilities =
+        {
+            player.SBeam, player.Shield, player.Mine, player.SBullet, player.BlueBomb,
+            player.BlueBeam, player.Rockets, player.FrontShield, player.YellowBomd, player.WhiteBomb
+        };
+        UnityAction[] timers =
+        {
+            game.Button1Timer, game.Button2Timer, game.Button3Timer, game.Button4Timer, game.Button5Timer,
+            game.Button6Timer, game.Button7Timer, game.Button8Timer, game.Button9Timer, game.Button10Timer
+        };
+        Button[] buttons = new Button[10];
+        GameObject[] texts = new GameObject[10];
+        for (int i = 0; i < 10; i++)
+        {
+            buttons[i] = Build.Button(AbilityNames[i], canvas, abilities[i]);
+            buttons[i].onClick.AddListener(timers[i]);
+            buttons[i].transform.position = new Vector3(0, -20f);
+            buttons[i].gameObject.AddComponent<EventTrigger>();
+            texts[i] = Build.Text("Timer", buttons[i].gameObject).gameObject;
+            texts[i].SetActive(false);
+        }
+        game.button1 = buttons[0];
+        game.button2 = buttons[1];
+        game.button3 = buttons[2];
+        game.button4 = buttons[3];
+        game.button5 = buttons[4];
+        game.button6 = buttons[5];
+        game.button7 = buttons[6];
+        game.button8 = buttons[7];
+        game.button9 = buttons[8];
+        game.button10 = buttons[9];
+        game.button1Text = texts[0];
+        game.button2Text = texts[1];
+        game.button3Text = texts[2];
+        game.button4Text = texts[3];
+        game.button5Text = texts[4];
+        game.button6Text = texts[5];
+        game.button7Text = texts[6];
+        game.button8Text = texts[7];
+        game.button9Text = texts[8];
+        game.button10Text = texts[9];
+
+        GameObject[] places = new GameObject[6];
+        for (int i = 0; i < 6; i++)
+        {
+            places[i] = Build.Obj("Pos" + (i + 1), canvas);
+            places[i].AddComponent<Image>();
+            places[i].transform.position = new Vector3(-2.5f + i, -4.5f);
+            places[i].SetActive(false);
+        }
+        game.button1Pos = places[0];
+        game.button2Pos = places[1];
+        game.button3Pos = places[2];
+        game.button4Pos = places[3];
+        game.button5Pos = places[4];
+        game.button6Pos = places[5];
+    }
+
+    /// <summary>
+    /// A unit button: sends the unit and counts the presses left (its count label), then shows its
+    /// cooldown on its timer label.
+    /// </summary>
+    static Button UnitButton(string name, GameObject canvas, UnityAction send, UnityAction timer, out GameObject text, out Text count)
+    {
+        Button button = Build.Button(name, canvas, send);
+        button.onClick.AddListener(timer);
+        button.gameObject.AddComponent<EventTrigger>();
+        count = Build.Text(name + "Count", button.gameObject);
+        text = Build.Text(name + "Timer", button.gameObject).gameObject;
+        text.SetActive(false);
+        return button;
+    }
+
+    /// <summary>
+    /// A unit as its sender sees it: it leaves below the screen (Destroy).
+    /// </summary>
+    static GameObject Unit(string name)
+    {
+        GameObject unit = Build.Prefab(name);
+        LevelPrefabs.Sprite(unit);
+        unit.AddComponent<Destroy>();
+        return unit;
+    }
+
+    /// <summary>
+    /// What the copies of the opponent's units carry: health, damage on ramming, collider.
+    /// </summary>
+    static GameObject CopyShip(string name, string tag, float size)
+    {
+        GameObject ship = Build.Prefab(name, tag);
+        ship.AddComponent<EnemyHealh>();
+        ship.AddComponent<Dammage>().SetDammage(3);
+        LevelPrefabs.Collider(ship, size, size);
+        LevelPrefabs.Sprite(ship);
+        return ship;
+    }
+
+    static GameObject ShipCopy()
+    {
+        GameObject ship = CopyShip("ShipCopy", "Enemy", 0.8f);
+        ShipCopy copy = ship.AddComponent<ShipCopy>();
+        copy.shipExp = LevelPrefabs.Effect("shipExp");
+        copy.hit = LevelPrefabs.Effect("hit");
+        // Its beam flies down at this player (MultiShoot, turned 180 degrees).
+        copy.beam = Build.Prefab("CopyBeam", "Beam");
+        MultiShoot beam = copy.beam.AddComponent<MultiShoot>();
+        beam.axes = MultiShoot.Axes.y;
+        beam.speed = 8f;
+        beam.explosion = LevelPrefabs.Effect("explosion");
+        copy.beam.AddComponent<Dammage>();
+        LevelPrefabs.Collider(copy.beam, 0.15f, 0.5f);
+        LevelPrefabs.Sprite(copy.beam);
+        copy.beam.AddComponent<Destroy>();
+        return ship;
+    }
+
+    static GameObject KamiCopy()
+    {
+        GameObject ship = CopyShip("KamiCopy", "Enemy", 0.7f);
+        KamiCopy copy = ship.AddComponent<KamiCopy>();
+        copy.shipExp = LevelPrefabs.Effect("shipExp");
+        copy.hit = LevelPrefabs.Effect("hit");
+        return ship;
+    }
+
+    static GameObject BomberCopy()
+    {
+        GameObject ship = CopyShip("BomberCopy", "bomber", 1.5f);
+        BomberCopy copy = ship.AddComponent<BomberCopy>();
+        copy.shipExp = LevelPrefabs.Effect("shipExp");
+        copy.hit = LevelPrefabs.Effect("hit");
+        // Its bombs head for where this player is (Bomb).
+        copy.bomb = Build.Prefab("CopyBomb", "bomb");
+        copy.bomb.AddComponent<Bomb>();
+        copy.bomb.AddComponent<Dammage>();
+        LevelPrefabs.Collider(copy.bomb, 0.3f, 0.3f);
+        LevelPrefabs.Sprite(copy.bomb);
+        return ship;
+    }
+
+    /// <summary>
+    /// An end panel (hidden): its translated label and the button back to the main menu.
+    /// </summary>
+    static GameObject EndPanel(string name, GameObject canvas, string label, string text, MultiGameController game)
+    {
+        GameObject panel = Build.Obj(name, canvas);
+        LevelStore.Label(label, panel, text);
+        LevelStore.LabelButton("Main Menu", panel, game.MainMenu, "Main Menu");
+        panel.SetActive(false);
+        return panel;
+    }
 }

@@ -441,7 +441,7 @@ public class GamePlayController : MonoBehaviour
     public void StoreOn(){
         // The panels are filled in before the store is activated, so it opens already showing
         // current data.
-        store.GetComponent<Storepanel>().SetPanels();
+        store.GetComponent<StorePanel>().SetPanels();
         store.SetActive(true);
     }
     

@@ -111,8 +111,7 @@ public class LeftEnemy : MonoBehaviour
         yield return new WaitForSeconds(0.2f);
         Instantiate(plusOH, new Vector3(GameObject.Find("Player").gameObject.transform.position.x, GameObject.Find("Player").gameObject.transform.position.y), Quaternion.identity, GameObject.Find("Player").gameObject.transform);
         plusOH.Play();
-        // This adds 100 coins, and then the bonus coins below are added on top.
-        Save.Instance.coins += 100;
+        GamePlayController.Scores += 100L;
 
         if (Save.Instance.quadraCoin)
         {

@@ -682,14 +682,17 @@ public class MultiGameController : MonoBehaviour
         // A unit spawns at the player's horizontal position, on the spawn line given by position's
         // height, and is parented under position.
         Instantiate(ship, new Vector3(player.transform.position.x, position.transform.position.y), Quaternion.identity, position.transform);
+        GameObject.FindGameObjectWithTag("CH").GetComponent<ConnectionHandler>().SendUnit("ship", new Vector3(player.transform.position.x, position.transform.position.y));
     } 
     public void SendKamikaze()
     {
         Instantiate(kamikaze, new Vector3(player.transform.position.x, position.transform.position.y), Quaternion.identity, position.transform);
+        GameObject.FindGameObjectWithTag("CH").GetComponent<ConnectionHandler>().SendUnit("kami", new Vector3(player.transform.position.x, position.transform.position.y));
     }
     public void SendBomber()
     {
         Instantiate(bomber, new Vector3(player.transform.position.x, position.transform.position.y), Quaternion.identity, position.transform); 
+        GameObject.FindGameObjectWithTag("CH").GetComponent<ConnectionHandler>().SendUnit("bomber", new Vector3(player.transform.position.x, position.transform.position.y));
     }
 
     //game end code
@@ -756,6 +759,7 @@ public class MultiGameController : MonoBehaviour
         // The menu music on the persistent Save object is resumed here, because Awake paused it
         // for the match scene.
         GameObject.FindGameObjectWithTag("Save").GetComponent<AudioSource>().Play();
+        Time.timeScale = 1;
         Save.Instance.LoadNextScene("MainMenu");
     }
 

@@ -118,7 +118,7 @@ public class Shoot : MonoBehaviour
             // scene.
             if (SceneManager.GetActiveScene().name != "Room")
             {
-                StartCoroutine(Hit());
+                Save.Instance.StartCoroutine(Hit());
                 Instantiate(plusT, new Vector3(GameObject.Find("Player").gameObject.transform.position.x, GameObject.Find("Player").gameObject.transform.position.y), Quaternion.identity, GameObject.Find("Player").gameObject.transform);
                 plusT.Play();
             }
@@ -136,7 +136,7 @@ public class Shoot : MonoBehaviour
         {
             if (SceneManager.GetActiveScene().name != "Room")
             {
-                StartCoroutine(Hit());
+                Save.Instance.StartCoroutine(Hit());
                 Instantiate(plusTt, new Vector3(GameObject.Find("Player").gameObject.transform.position.x, GameObject.Find("Player").gameObject.transform.position.y), Quaternion.identity, GameObject.Find("Player").gameObject.transform);
                 plusTt.Play();
             }
@@ -153,7 +153,7 @@ public class Shoot : MonoBehaviour
         {
             if (SceneManager.GetActiveScene().name != "Room")
             {
-                StartCoroutine(Hit());
+                Save.Instance.StartCoroutine(Hit());
             }
 
             // Only "SBullet" and "BBeam" can destroy an "SBeam"; any bullet that touches one is
@@ -172,7 +172,8 @@ public class Shoot : MonoBehaviour
 
     /// <summary>
     /// Rewards arrive 0.5 s after the hit. Each hit gives 30 points, plus 20 coins with quadraCoin,
-    /// 10 with doubleCoin or 5 otherwise; quadraCoin wins when both are set.
+    /// 10 with doubleCoin or 5 otherwise; quadraCoin wins when both are set. Save.Instance runs it,
+    /// so the reward still arrives when the bullet is destroyed by the same hit.
     /// </summary>
     IEnumerator Hit()
     {

@@ -22,6 +22,13 @@ public class StorePanel : MonoBehaviour
     public Text livesText;
     public Text highScoretext;
 
+    // The upgrade panels of the in-game store, filled by SetPanels.
+    public DammagePanel dammagePanel;
+    public ShieldPanel shieldPanel;
+    public TimePanel timePanel;
+    public TimeResetPanel timeResetPanel;
+    public SpecialPanel specialPanel;
+
 
     // Use this for initialization
     void Start()
@@ -115,6 +122,20 @@ public class StorePanel : MonoBehaviour
         Save.Instance.SaveData();
         Save.Instance.LoadNextScene("MainMenu");
         
+    }
+
+    /// <summary>
+    /// Fills the upgrade panels from the saved values before the in-game store shows. Their
+    /// coroutines need an active object, so the store is switched on first.
+    /// </summary>
+    public void SetPanels()
+    {
+        gameObject.SetActive(true);
+        dammagePanel.SetPanel();
+        shieldPanel.SetPanel();
+        timePanel.SetPanel();
+        timeResetPanel.SetPanel();
+        specialPanel.SetPanel();
     }
 
     public void SavePurchase()

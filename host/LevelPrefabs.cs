@@ -1,0 +1,315 @@
+using System.Reflection;
+using UnityEngine;
+
+/// <summary>
+/// The prefabs of the single-player levels: the player's shots and abilities, the enemies and
+/// their shots, the bosses, the meteor and its pick-ups. Each carries the components that its
+/// scripts look up; art and sounds are blank placeholders.
+/// </summary>
+public static class LevelPrefabs
+{
+    /// <summary>
+    /// Sets a field as the Inspector would, private serialized ones included.
+    /// </summary>
+    public static void Set(object target, string field, object value)
+    {
+        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+            .SetValue(target, value);
+    }
+
+    /// <summary>
+    /// A collider of that size on obj.
+    /// </summary>
+    public static Collider2D Collider(GameObject obj, float width, float height)
+    {
+        Collider2D collider = obj.AddComponent<Collider2D>();
+        collider.size = new Vector2(width, height);
+        return collider;
+    }
+
+    /// <summary>
+    /// A blank sprite on obj.
+    /// </summary>
+    public static SpriteRenderer Sprite(GameObject obj)
+    {
+        SpriteRenderer renderer = obj.AddComponent<SpriteRenderer>();
+        renderer.sprite = new Sprite();
+        return renderer;
+    }
+
+    /// <summary>
+    /// An explosion or hit effect: a sprite and a sound that go after 3 s (Destroy).
+    /// </summary>
+    public static GameObject Effect(string name)
+    {
+        GameObject effect = Build.Prefab(name);
+        Sprite(effect);
+        effect.AddComponent<AudioSource>();
+        effect.AddComponent<Destroy>();
+        return effect;
+    }
+
+    /// <summary>
+    /// A score popup (+100, +30, -30): a particle system that goes after 3 s.
+    /// </summary>
+    public static ParticleSystem Particles(string name)
+    {
+        GameObject popup = Build.Prefab(name);
+        popup.AddComponent<Destroy>();
+        return popup.AddComponent<ParticleSystem>();
+    }
+
+    /// <summary>
+    /// One projectile of the player (Shoot, Dammage, collider, sound), as a prefab or under parent.
+    /// </summary>
+    public static GameObject Projectile(string name, string tag, int dammage, float speed, GameObject parent = null)
+    {
+        GameObject shot = parent == null ? Build.Prefab(name, tag) : Build.Obj(name, parent, tag);
+        Shoot shoot = shot.AddComponent<Shoot>();
+        shoot.axes = Shoot.Axes.y;
+        shoot.speed = speed;
+        shoot.explosion = Effect("explosion");
+        shoot.plusT = Particles("plusT");
+        shoot.plusTt = Particles("plusTt");
+        shoot.exp = new AudioClip();
+        shot.AddComponent<Dammage>().SetDammage(dammage);
+        Collider(shot, 0.2f, 0.4f);
+        Sprite(shot);
+        shot.AddComponent<AudioSource>();
+        return shot;
+    }
+
+    /// <summary>
+    /// Several projectiles side by side under one root that goes after 3 s (double, triple and
+    /// quadra shots).
+    /// </summary>
+    public static GameObject Volley(string name, string tag, int dammage, int count)
+    {
+        GameObject volley = Build.Prefab(name);
+        volley.AddComponent<Destroy>();
+        for (int i = 0; i < count; i++)
+        {
+            GameObject shot = Projectile(tag, tag, dammage, 10f, volley);
+            shot.transform.localPosition = new Vector3((i - (count - 1) / 2f) * 0.3f, 0);
+        }
+        return volley;
+    }
+
+    /// <summary>
+    /// A shield around the ship (Shield or FShield): its power, blast and own ramming damage.
+    /// </summary>
+    public static GameObject Shield(string name, string tag, float width, float height)
+    {
+        GameObject shield = Build.Prefab(name, tag);
+        Shield script = shield.AddComponent<Shield>();
+        script.shieldP = 10;
+        script.time = 10;
+        script.exp = Effect("shieldExp");
+        shield.AddComponent<Dammage>().SetDammage(5);
+        Collider(shield, width, height);
+        Sprite(shield);
+        shield.AddComponent<AudioSource>();
+        return shield;
+    }
+
+    /// <summary>
+    /// Wires the player's shot, ability and effect prefabs.
+    /// </summary>
+    public static void Player(PlayerScript player)
+    {
+        player.hit = Effect("hit");
+        player.shot = Projectile("Shot", "bullet", 1, 10f);
+        player.sshot = Projectile("SShot", "SBullet", 5, 10f);
+        player.doubleShot = Volley("DoubleShot", "bullet", 1, 2);
+        player.sDoubleShot = Volley("SDoubleShot", "SBullet", 5, 2);
+        player.tripleShot = Volley("TripleShot", "bullet", 1, 3);
+        player.sTripleShot = Volley("STripleShot", "SBullet", 5, 3);
+        player.quadraShot = Volley("QuadraShot", "bullet", 1, 4);
+        player.sQuadraShot = Volley("SQuadraShot", "SBullet", 5, 4);
+
+        // Mine: a flare that burns out; Destroy removes it.
+        player.flare = Projectile("Mine", "flare", 5, 5f);
+        player.flare.AddComponent<Destroy>();
+
+        // The blue beam stands above the ship (parented to it) and does not move.
+        player.blueBeam = Projectile("BlueBeam", "BBeam", 10, 0f);
+        player.blueBeam.GetComponent<Collider2D>().size = new Vector2(0.5f, 4.7f);
+        player.blueBeam.AddComponent<Destroy>();
+
+        player.blueBomb = Projectile("BlueBomb", "BBomb", 200, 5f);
+        player.yellowBomb = Projectile("YellowBomb", "YBomb", 200, 5f);
+        player.whiteBomb = Projectile("WhiteBomb", "WBomb", 200, 5f);
+        player.rocket = Projectile("Rocket", "Rocket", 200, 8f);
+        player.sBeam = Projectile("SBeam", "SBeam", 100, 6f);
+        player.sBeam.GetComponent<Collider2D>().size = new Vector2(0.3f, 2f);
+
+        player.shield = Shield("Shield", "Shield", 1.6f, 1.6f);
+        player.frontShield = Shield("FrontShield", "FShield", 1.6f, 0.5f);
+
+        // SBullet's lightning: found again by its name "lightning(Clone)".
+        player.lightning = Build.Prefab("lightning");
+        Sprite(player.lightning);
+    }
+
+    /// <summary>
+    /// An enemy shot (Beam): tagged Beam it takes the level's speed, damage and sprite; tagged BSBeam
+    /// (the bosses') it keeps its own.
+    /// </summary>
+    public static GameObject Beam(string name, string tag, int dammage, float speed)
+    {
+        GameObject beam = Build.Prefab(name, tag);
+        Beam script = beam.AddComponent<Beam>();
+        script.axes = global::Beam.Axes.y;
+        script.speed = speed;
+        script.sprites = new Sprite[] { new Sprite() };
+        beam.AddComponent<Dammage>().SetDammage(dammage);
+        Collider(beam, 0.15f, 0.5f);
+        Sprite(beam);
+        beam.AddComponent<AudioSource>();
+        return beam;
+    }
+
+    /// <summary>
+    /// What every enemy ship carries: tag Enemy, health, damage on ramming, collider, sound.
+    /// </summary>
+    static GameObject Ship(string name, int dammage, float size)
+    {
+        GameObject ship = Build.Prefab(name, "Enemy");
+        ship.AddComponent<EnemyHealh>();
+        ship.AddComponent<Dammage>().SetDammage(dammage);
+        Collider(ship, size, size);
+        ship.AddComponent<AudioSource>();
+        return ship;
+    }
+
+    /// <summary>
+    /// The child that draws a ship with one of its sprites (RandomShip).
+    /// </summary>
+    static void RandomShip(GameObject ship)
+    {
+        GameObject child = Build.Obj("RandomShip", ship);
+        Sprite(child);
+        child.AddComponent<RandomShip>().sprites = new Sprite[] { new Sprite(), new Sprite(), new Sprite() };
+    }
+
+    public static GameObject Enemy()
+    {
+        GameObject ship = Ship("Enemy", 2, 0.8f);
+        ship.AddComponent<Animator>();
+        RandomShip(ship);
+        Enemy enemy = ship.AddComponent<Enemy>();
+        enemy.plusOH = Particles("plusOH");
+        enemy.minusTt = Particles("minusTt");
+        enemy.shipExp = Effect("shipExp");
+        enemy.beam = Beam("Beam", "Beam", 1, 8f);
+        enemy.fireTime = 1f;
+        return ship;
+    }
+
+    public static GameObject LeftEnemy()
+    {
+        GameObject ship = Ship("LeftEnemy", 2, 0.8f);
+        RandomShip(ship);
+        LeftEnemy enemy = ship.AddComponent<LeftEnemy>();
+        enemy.plusOH = Particles("plusOH");
+        enemy.minusTt = Particles("minusTt");
+        enemy.shipExp = Effect("shipExp");
+        enemy.beam = Beam("Beam", "Beam", 1, 8f);
+        return ship;
+    }
+
+    public static GameObject RightEnemy()
+    {
+        GameObject ship = Ship("RightEnemy", 2, 0.8f);
+        RandomShip(ship);
+        RightEnemy enemy = ship.AddComponent<RightEnemy>();
+        enemy.plusOH = Particles("plusOH");
+        enemy.minusTt = Particles("minusTt");
+        enemy.shipExp = Effect("shipExp");
+        enemy.beam = Beam("Beam", "Beam", 1, 8f);
+        return ship;
+    }
+
+    /// <summary>
+    /// A rammer: no beam, it flies at where the player was.
+    /// </summary>
+    public static GameObject Kamikazi()
+    {
+        GameObject ship = Ship("Kamikazi", 3, 0.7f);
+        Sprite(ship);
+        Kamikazi kamikazi = ship.AddComponent<Kamikazi>();
+        kamikazi.plusOH = Particles("plusOH");
+        kamikazi.shipExp = Effect("shipExp");
+        return ship;
+    }
+
+    /// <summary>
+    /// A bomber: rises from below, drops homing bombs (Bullet, tag bomb) and, given beams, fires
+    /// them too.
+    /// </summary>
+    public static GameObject Bomber(string name, GameObject beams)
+    {
+        GameObject ship = Ship(name, 5, 1.5f);
+        Sprite(ship);
+        Bomber bomber = ship.AddComponent<Bomber>();
+        bomber.bullet = Build.Prefab("Bomb", "bomb");
+        bomber.bullet.AddComponent<Bullet>();
+        bomber.bullet.AddComponent<Dammage>();
+        Collider(bomber.bullet, 0.3f, 0.3f);
+        Sprite(bomber.bullet);
+        bomber.beams = beams;
+        bomber.fireTime = 1f;
+        bomber.audioClip = new AudioClip();
+        bomber.exp = Effect("exp");
+        return ship;
+    }
+
+    /// <summary>
+    /// A boss: a bomber with boss beams, marked by a child tagged Boss (shots hurt only objects
+    /// tagged Enemy, so the marker goes with the ship when it is beaten or leaves).
+    /// </summary>
+    public static GameObject Boss(string name, int beamDammage)
+    {
+        GameObject boss = Bomber(name, Beam("BossBeam", "BSBeam", beamDammage, 6f));
+        Build.Obj("BossMark", boss, "Boss");
+        return boss;
+    }
+
+    /// <summary>
+    /// A pick-up that flies to the player (Collectable), tagged as PlayerScript reads it.
+    /// </summary>
+    public static GameObject Pickup(string tag)
+    {
+        GameObject pickup = Build.Prefab(tag, tag);
+        pickup.AddComponent<Collectable>();
+        Collider(pickup, 0.5f, 0.5f);
+        Sprite(pickup);
+        return pickup;
+    }
+
+    /// <summary>
+    /// The meteor and its collectables: repair, the guns, and the ability and boss-coin pick-ups
+    /// that no script drops otherwise.
+    /// </summary>
+    public static GameObject Metor()
+    {
+        GameObject metor = Build.Prefab("Metor", "Metor");
+        Metor script = metor.AddComponent<Metor>();
+        script.minSpeed = 1f;
+        script.maxSpeed = 2f;
+        string[] tags = { "repair", "gun1", "gun2", "gun3",
+            "Ability1", "Ability2", "Ability3", "Ability4", "Ability5",
+            "Ability6", "Ability7", "Ability8", "Ability9", "Ability10",
+            "BossCoin1", "BossCoin2", "BossCoin3", "BossCoin4" };
+        script.collectables = new GameObject[tags.Length];
+        for (int i = 0; i < tags.Length; i++)
+            script.collectables[i] = Pickup(tags[i]);
+        metor.AddComponent<Dammage>().SetDammage(3);
+        Collider(metor, 1f, 1f);
+        // The rock turns on a child: the meteor itself moves along its own axes.
+        GameObject rock = Build.Obj("Rock", metor);
+        Sprite(rock);
+        rock.AddComponent<Rotate>();
+        return metor;
+    }
+}

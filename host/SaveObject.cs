@@ -1,0 +1,43 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// MainMenu's Save object: tagged "Save", with the menu music (a blank clip) and the
+/// lost-connection panel that it shows during play.
+/// </summary>
+public static class SaveObject
+{
+    /// <summary>
+    /// One panel prefab serves every MainMenu load (a later Save removes itself); made again after
+    /// an engine reset.
+    /// </summary>
+    static GameObject lostConnectionPanel;
+
+    public static GameObject Build()
+    {
+        Save save = global::Build.Add<Save>("Save", null, "Save");
+        AudioSource music = save.gameObject.AddComponent<AudioSource>();
+        music.clip = new AudioClip();
+        if (lostConnectionPanel == null)
+            lostConnectionPanel = LostConnectionPanel();
+        save.lostConnectionPanel = lostConnectionPanel;
+        return save.gameObject;
+    }
+
+    /// <summary>
+    /// The panel (LCcheck) with its label and the button that runs LCcheck.Onclick.
+    /// </summary>
+    static GameObject LostConnectionPanel()
+    {
+        GameObject panel = global::Build.Prefab("Lost Connection");
+        panel.AddComponent<Image>();
+        panel.AddComponent<LCcheck>();
+        GameObject label = global::Build.Text("Lc", panel, "Lost Connection... Check Your Internet").gameObject;
+        label.AddComponent<ArabicText>();
+        label.AddComponent<Languages>();
+        // Instantiate keeps a listener's target, so the button looks up the shown copy's LCcheck
+        // (the Inspector would have pointed it at the copy).
+        global::Build.Button("Retry", panel, () => GameObject.Find("Lost Connection(Clone)").GetComponent<LCcheck>().Onclick());
+        return panel;
+    }
+}

@@ -1,0 +1,101 @@
+using UnityEngine;
+
+/// <summary>
+/// The side-view scene: the ship of PlayerScript2 on the left, Enemy2 waves coming in from the
+/// right with their beams, and meteors flying along the ship's line.
+/// </summary>
+public static class SideViewScene
+{
+    public static void Build()
+    {
+        // The level's settings that the spawners and beams read.
+        GameManagerScript manager = global::Build.Add<GameManagerScript>("GameManager", null, "GameManager");
+        manager.speed = 1;
+        manager.dammage = 1;
+        manager.health = 1;
+        manager.beamSprite = new Sprite();
+
+        // Effects, as in the levels: blank, gone after 3 s (hit is also cleared by the scripts).
+        GameObject hit = LevelPrefabs.Effect("hit");
+        GameObject explosion = LevelPrefabs.Effect("explosion");
+        ParticleSystem plusT = LevelPrefabs.Particles("plusT");
+        ParticleSystem plusTt = LevelPrefabs.Particles("plusTt");
+        ParticleSystem minusTt = LevelPrefabs.Particles("minusTt");
+
+        // The ship's shot flies right along x.
+        GameObject shot = global::Build.Prefab("shot", "bullet");
+        Shoot shoot = shot.AddComponent<Shoot>();
+        shoot.axes = Shoot.Axes.x;
+        shoot.speed = 10;
+        shoot.explosion = explosion;
+        shoot.plusT = plusT;
+        shoot.plusTt = plusTt;
+        shoot.exp = new AudioClip();
+        shot.AddComponent<Dammage>().SetDammage(1);
+        LevelPrefabs.Collider(shot, 0.3f, 0.3f);
+        LevelPrefabs.Sprite(shot);
+        shot.AddComponent<AudioSource>();
+        shot.AddComponent<Destroy>();
+
+        GameObject player = global::Build.Obj("Player", null, "Player");
+        PlayerScript2 ship = player.AddComponent<PlayerScript2>();
+        ship.hit = hit;
+        ship.shot = shot;
+        ship.speed = 0.1f;
+        player.AddComponent<AudioSource>().clip = new AudioClip();
+        LevelPrefabs.Collider(player, 1, 1);
+        GameObject shipSprite = global::Build.Obj("Ship", player);
+        LevelPrefabs.Sprite(shipSprite);
+        shipSprite.AddComponent<Animator>();
+
+        // Enemy2's beam flies left along x at the speed GameManager gives it.
+        GameObject beam = global::Build.Prefab("beam", "Beam");
+        beam.AddComponent<Beam>().axes = Beam.Axes.x;
+        LevelPrefabs.Sprite(beam);
+        beam.AddComponent<Dammage>();
+        LevelPrefabs.Collider(beam, 0.6f, 0.2f);
+        beam.AddComponent<AudioSource>();
+
+        GameObject enemy = global::Build.Prefab("Enemy2", "Enemy2");
+        Enemy2 enemy2 = enemy.AddComponent<Enemy2>();
+        enemy2.minusTt = minusTt;
+        enemy2.beam = beam;
+        enemy2.minTime = 1;
+        enemy2.maxTime = 3;
+        enemy.AddComponent<EnemyHealh>().Health = 1;
+        LevelPrefabs.Collider(enemy, 1, 1);
+        GameObject enemySprite = global::Build.Obj("Ship", enemy);
+        LevelPrefabs.Sprite(enemySprite);
+        enemySprite.AddComponent<RandomShip>().sprites = new Sprite[] { new Sprite(), new Sprite(), new Sprite() };
+
+        EnemySpawner enemies = global::Build.Add<EnemySpawner>("EnemySpawner");
+        enemies.transform.position = new Vector3(10, 0, 0);
+        enemies.Enemy1 = enemy;
+        enemies.speed = 2;
+        enemies.fireTime = 2;
+        enemies.min = 6;
+        enemies.max = 10;
+        enemies.spawnNumber = 3;
+        enemies.spawnDif = 1;
+        enemies.gameObject.AddComponent<AudioSource>().clip = new AudioClip();
+
+        // Meteors fly left on the ship's return line (y = 0), moved by Beam like the beams.
+        GameObject metor = global::Build.Prefab("Metor", "Metor");
+        Beam rock = metor.AddComponent<Beam>();
+        rock.axes = Beam.Axes.x;
+        rock.speed = 7;
+        LevelPrefabs.Sprite(metor);
+        LevelPrefabs.Collider(metor, 1, 1);
+
+        EnemySpawner metors = global::Build.Add<EnemySpawner>("MetorSpawner");
+        metors.transform.position = new Vector3(10, 0, 0);
+        metors.Enemy1 = metor;
+        metors.speed = 1;
+        metors.fireTime = 15;
+        metors.min = 15;
+        metors.max = 30;
+        metors.spawnNumber = 1;
+        metors.spawnDif = 1;
+        metors.gameObject.AddComponent<AudioSource>().clip = new AudioClip();
+    }
+}
