@@ -34,7 +34,7 @@ public static class Commands
             case "click":
                 Button button = Find<Button>(rest);
                 if (button == null || !button.interactable)
-                    return "error: no active button " + rest;
+                    return "error: no active, interactable button " + rest;
                 error = Guard(() => button.onClick.Invoke());
                 break;
             case "hold":

@@ -110,7 +110,8 @@ public static class LevelScenes
         next.SetActive(false);
 
         // Spawners: the enemies come from above (LeftEnemy from the left, RightEnemy from the
-        // right), bombers and bosses from below.
+        // right), bombers and bosses from below, on either side of the ship's start so that they
+        // do not ram it on their way up.
         Spawner("EnemySpawner", new Vector3(0, 5.5f), LevelPrefabs.Enemy(), 3f, 3f, 8f, 12f, 3, 0.6f);
         Spawner("LeftEnemySpawner", new Vector3(-3.5f, 4f), LevelPrefabs.LeftEnemy(), 2f, 10f, 10f, 15f, 2, 0.8f);
         Spawner("RightEnemySpawner", new Vector3(3.5f, 4f), LevelPrefabs.RightEnemy(), 2f, 15f, 10f, 15f, 2, 0.8f);

@@ -435,17 +435,21 @@ public class LevelTests
     }
 
     [Fact]
-    public void Rule_QuadraCoinWinsOverDouble()
+    public void Rule_EveryEnemyIsWorth100AndQuadraCoinWinsOverDouble()
     {
         Play.Start();
         Save.Instance.doubleCoin = Save.Instance.quadraCoin = true;
         Level();
-        GameObject enemy = EnemyAt("KamikaziSpawner", 2f);
-        Play.Run("wait 0.05");
-        enemy.GetComponent<EnemyHealh>().Health = 0;
-        Play.Run("wait 0.5");
-        Assert.Equal(40, Save.Instance.coins);
-        Assert.Equal(100, GamePlayController.Scores);
+        foreach (string spawner in EnemySpawners)
+        {
+            GameObject enemy = EnemyAt(spawner, 2f);
+            Play.Run("wait 0.05");
+            enemy.GetComponent<EnemyHealh>().Health = 0;
+            Play.Run("wait 0.5");
+            Assert.True(enemy == null, spawner);
+        }
+        Assert.Equal(400, GamePlayController.Scores);
+        Assert.Equal(160, Save.Instance.coins);
     }
 
     [Fact]

@@ -148,6 +148,7 @@ public class SelectTests
         Play.Run("scene SideView", "wait 0.1");
         GameObject spawner = GameObject.Find("EnemySpawner");
         GameObject beam = spawner.GetComponent<EnemySpawner>().Enemy1.GetComponent<Enemy2>().beam;
+        GameObject metor = GameObject.Find("MetorSpawner").GetComponent<EnemySpawner>().Enemy1;
         spawner.SetActive(false);
         Transform ship = GameObject.Find("Player").transform;
         Assert.Equal(new Vector3(-6.5f, 1.6f, 0), ship.position);
@@ -173,21 +174,29 @@ public class SelectTests
         Object.Instantiate(beam, ship.position, Quaternion.identity);
         Play.Run("wait 0.1");
         Assert.Equal(lives - 1, GamePlayController.lives);
+        // A meteor hits in every state.
+        Object.Instantiate(metor, ship.position, Quaternion.identity);
+        Play.Run("wait 0.1");
+        Assert.Equal(lives - 2, GamePlayController.lives);
     }
 
     [Fact]
-    public void Enemy2ComesFromTheRightFiresAndCosts30PointsWhenItEscapes()
+    public void Enemy2ComesFromTheRightFiresRamsAndCosts30PointsWhenItEscapes()
     {
         Play.Start();
-        Play.Run("scene SideView", "wait 2.5");
-        Enemy2 enemy = GameObject.Find("EnemySpawner").GetComponentInChildren<Enemy2>();
-        Assert.InRange(enemy.transform.position.x, 5f, 10f);
-        Assert.Contains(Engine.Objects, o => o.name == "beam(Clone)" && o.transform.position.x < enemy.transform.position.x);
+        Play.Run("scene SideView", "wait 3.5");
+        Enemy2[] enemies = Engine.Objects.Where(o => o.name == "Enemy2(Clone)").Select(o => o.GetComponent<Enemy2>()).ToArray();
+        Assert.Equal(2, enemies.Length);
+        Assert.All(enemies, e => Assert.InRange(e.transform.position.x, 5f, 10f));
+        Assert.Contains(Engine.Objects, o => o.name == "beam(Clone)" && o.transform.position.x < enemies[0].transform.position.x);
 
+        int lives = GamePlayController.lives;
         GamePlayController.Scores = 100;
-        enemy.transform.position = new Vector3(-9.9f, 0, 0);
+        enemies[0].transform.position = GameObject.Find("Player").transform.position;
+        enemies[1].transform.position = new Vector3(-9.9f, -2, 0);
         Play.Run("wait 0.2");
-        Assert.True(enemy == null);
+        Assert.True(enemies[0] == null && enemies[1] == null);
+        Assert.Equal(lives - 1, GamePlayController.lives);
         Assert.Equal(70, GamePlayController.Scores);
     }
 }
