@@ -31,13 +31,11 @@ public static class SaveObject
     {
         GameObject panel = global::Build.Prefab("Lost Connection");
         panel.AddComponent<Image>();
-        panel.AddComponent<LCcheck>();
+        LCcheck check = panel.AddComponent<LCcheck>();
         GameObject label = global::Build.Text("Lc", panel, "Lost Connection... Check Your Internet").gameObject;
         label.AddComponent<ArabicText>();
         label.AddComponent<Languages>();
-        // Instantiate keeps a listener's target, so the button looks up the shown copy's LCcheck
-        // (the Inspector would have pointed it at the copy).
-        global::Build.Button("Retry", panel, () => GameObject.Find("Lost Connection(Clone)").GetComponent<LCcheck>().Onclick());
+        global::Build.Button("Retry", panel, check.Onclick);
         return panel;
     }
 }

@@ -412,6 +412,8 @@ public class AdMob : MonoBehaviour
     //on the close of the reward ad
     public void HandleRewardBasedVideoClosed(object sender, EventArgs args)
     {
+        //the handlers of the AdMobs of earlier scenes stay on the shared video, so only the live one pays
+        if (this == null) return;
         //assings the player the reward
         Save.Instance.coins += 500;
     }

@@ -472,8 +472,16 @@ namespace UnityEngine
 
         static object CopyValue(object value, Dictionary<Object, Object> map)
         {
-            if (value == null || value is string || value is Delegate || value.GetType().IsValueType)
+            if (value == null || value is string || value.GetType().IsValueType)
                 return value;
+            Delegate call = value as Delegate;
+            if (call != null)
+            {
+                // A listener wired as the Inspector would points at the copy of its target.
+                Object target;
+                return call.Target is Object && map.TryGetValue((Object)call.Target, out target)
+                    ? Delegate.CreateDelegate(call.GetType(), target, call.Method) : value;
+            }
             Object obj = value as Object;
             if (!ReferenceEquals(obj, null))
             {

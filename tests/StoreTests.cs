@@ -169,8 +169,7 @@ public class StoreTests
         Assert.Contains("Unity Ads: video watched to the end", log);
     }
 
-    [Fact(Skip = "AdMob slip (reported): every AdMob woken in MainMenu or Store adds its reward handler to the "
-        + "shared RewardBasedVideoAd and none is removed, so one video pays 500 per AdMob woken so far")]
+    [Fact]
     public void TheRewardedVideoGives500Coins()
     {
         OpenStore(0);
