@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -8,15 +7,6 @@ using UnityEngine;
 /// </summary>
 public static class LevelPrefabs
 {
-    /// <summary>
-    /// Sets a field as the Inspector would, private serialized ones included.
-    /// </summary>
-    public static void Set(object target, string field, object value)
-    {
-        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-            .SetValue(target, value);
-    }
-
     /// <summary>
     /// A collider of that size on obj.
     /// </summary>

@@ -25,14 +25,6 @@ public static class LevelScenes
     }
 
     /// <summary>
-    /// The ability buttons in ability order (slotAbility 1 to 10, abilities[0] to [9]).
-    /// </summary>
-    static readonly string[] AbilityNames =
-    {
-        "SBeam", "Shield", "Mine", "SBullet", "BlueBomb", "BlueBeam", "Rockets", "FrontShield", "YellowBomb", "WhiteBomb"
-    };
-
-    /// <summary>
     /// One level with the GameManagerScript settings that its enemies read, its boss time and the
     /// scene that its next-level panel opens.
     /// </summary>
@@ -59,13 +51,13 @@ public static class LevelScenes
         game.ads = Build.Add<AdMob>("AdMob");
 
         // HUD.
-        LevelStore.Label("ScoreText", canvas, "Score");
+        Build.Label("ScoreText", canvas, "Score");
         game.scoreText = Build.Text("Score", canvas);
         game.lifeText = Build.Text("Lives", canvas);
         game.livesText = Build.Text("Hearts", canvas);
         game.coinText = Build.Text("Coins", canvas);
-        LevelStore.LabelButton("Pause", canvas, game.Pause, "Pause");
-        game.pauseText = LevelStore.Label("Paused", canvas, "Paused").gameObject;
+        Build.LabelButton("Pause", canvas, game.Pause, "Pause");
+        game.pauseText = Build.Label("Paused", canvas, "Paused").gameObject;
         game.pauseText.SetActive(false);
 
         // Fire: held (pointer down and up) for a stream of shots, tapped for one.
@@ -75,31 +67,39 @@ public static class LevelScenes
         trigger.triggers.Add(Entry(EventTriggerType.PointerUp, player.FireUnpress));
         Build.Button("Shop", canvas, game.StoreOn);
 
-        AbilityButtons(canvas, game, player);
+        // Each ability button is locked while its ability is not owned (ButtonsLock).
+        Button[] abilityButtons = Build.AbilityButtons(canvas, game, player);
+        for (int i = 0; i < abilityButtons.Length; i++)
+        {
+            abilityButtons[i].gameObject.AddComponent<Animator>();
+            ButtonsLock lockButton = abilityButtons[i].gameObject.AddComponent<ButtonsLock>();
+            lockButton.numb = i;
+            lockButton.lockSprite = new Sprite();
+        }
 
-        PressToPlay press = LevelStore.LabelButton("PTP", canvas, null, "Press To Play").gameObject.AddComponent<PressToPlay>();
+        PressToPlay press = Build.LabelButton("PTP", canvas, null, "Press To Play").gameObject.AddComponent<PressToPlay>();
         press.GetComponent<Button>().onClick.AddListener(press.OnPress);
 
         // Pause panel, with the ship's description and the languages.
         game.pausePanel = Build.Obj("PausePanel", canvas);
         PausePanel pausePanel = game.pausePanel.AddComponent<PausePanel>();
-        LevelStore.LabelButton("Continue", game.pausePanel, game.ContinuePause, "Continue");
-        LevelStore.LabelButton("Replay", game.pausePanel, game.Replay, "Replay");
-        LevelStore.LabelButton("Main Menu", game.pausePanel, game.MainMenu, "Main Menu");
+        Build.LabelButton("Continue", game.pausePanel, game.ContinuePause, "Continue");
+        Build.LabelButton("Replay", game.pausePanel, game.Replay, "Replay");
+        Build.LabelButton("Main Menu", game.pausePanel, game.MainMenu, "Main Menu");
         Build.Button("ShipInfo", game.pausePanel, pausePanel.ShowShipPanel);
         Build.Button("Language", game.pausePanel, pausePanel.ShowCountPanel);
         pausePanel.shipDes = ShipPanel(canvas);
         pausePanel.countries = Countries(canvas);
 
         game.gameoverPanel = Build.Obj("GameOverPanel", canvas);
-        LevelStore.LabelButton("Continue", game.gameoverPanel, game.ContinueGameOver, "Continue");
-        LevelStore.LabelButton("Replay", game.gameoverPanel, game.Replay, "Replay");
-        LevelStore.LabelButton("Main Menu", game.gameoverPanel, game.MainMenu, "Main Menu");
+        Build.LabelButton("Continue", game.gameoverPanel, game.ContinueGameOver, "Continue");
+        Build.LabelButton("Replay", game.gameoverPanel, game.Replay, "Replay");
+        Build.LabelButton("Main Menu", game.gameoverPanel, game.MainMenu, "Main Menu");
         game.gameoverPanel.SetActive(false);
 
         // No hearts left: this panel comes up (under Canvas, tagged Extra) while the video plays.
         game.heartsPanel = Build.Prefab("Extra Life Panel", "Extra");
-        LevelStore.Label("Extra", game.heartsPanel, "You Don't Have Enough Extra Lives");
+        Build.Label("Extra", game.heartsPanel, "You Don't Have Enough Extra Lives");
 
         game.store = LevelStore.Panel(canvas);
         Build.Button("StoreOff", game.store, game.StoreOff);
@@ -129,7 +129,7 @@ public static class LevelScenes
         BossSpawner bosses = Build.Add<BossSpawner>("BossSpawner");
         bosses.transform.position = new Vector3(1.3f, -6f);
         bosses.time = bossTime;
-        LevelPrefabs.Set(bosses, "boss", new GameObject[] { LevelPrefabs.Boss("Boss1", 2), LevelPrefabs.Boss("Boss2", 3) });
+        Build.Set(bosses, "boss", new GameObject[] { LevelPrefabs.Boss("Boss1", 2), LevelPrefabs.Boss("Boss2", 3) });
         manager.bossSpawner = bosses;
     }
 
@@ -170,9 +170,9 @@ public static class LevelScenes
         player.laserCannon = Part("laserCannon", body, false);
         player.bombCannons = Part("bombCannons", body, false);
         player.beamCannon = Part("beamCannon", body, false);
-        LevelPrefabs.Set(player, "explosion", new AudioClip());
-        LevelPrefabs.Set(player, "respawn", new AudioClip());
-        LevelPrefabs.Set(player, "engine", new AudioClip());
+        Build.Set(player, "explosion", new AudioClip());
+        Build.Set(player, "respawn", new AudioClip());
+        Build.Set(player, "engine", new AudioClip());
         LevelPrefabs.Player(player);
 
         player.healthSlider = Build.Add<Slider>("Health", canvas);
@@ -189,74 +189,6 @@ public static class LevelScenes
         return part;
     }
 
-    /// <summary>
-    /// The ten ability buttons, off screen until Start moves the equipped ones onto their slots'
-    /// placeholders; each runs its ability and its cooldown, shown on its Timer child.
-    /// </summary>
-    static void AbilityButtons(GameObject canvas, GamePlayController game, PlayerScript player)
-    {
-        UnityAction[] abilities =
-        {
-            player.SBeam, player.Shield, player.Mine, player.SBullet, player.BlueBomb,
-            player.BlueBeam, player.Rockets, player.FrontShield, player.YellowBomd, player.WhiteBomb
-        };
-        UnityAction[] timers =
-        {
-            game.Button1Timer, game.Button2Timer, game.Button3Timer, game.Button4Timer, game.Button5Timer,
-            game.Button6Timer, game.Button7Timer, game.Button8Timer, game.Button9Timer, game.Button10Timer
-        };
-        Button[] buttons = new Button[10];
-        GameObject[] texts = new GameObject[10];
-        for (int i = 0; i < 10; i++)
-        {
-            buttons[i] = Build.Button(AbilityNames[i], canvas, abilities[i]);
-            buttons[i].onClick.AddListener(timers[i]);
-            buttons[i].transform.position = new Vector3(0, -20f);
-            buttons[i].gameObject.AddComponent<Animator>();
-            buttons[i].gameObject.AddComponent<EventTrigger>();
-            ButtonsLock lockButton = buttons[i].gameObject.AddComponent<ButtonsLock>();
-            lockButton.numb = i;
-            lockButton.lockSprite = new Sprite();
-            texts[i] = Build.Text("Timer", buttons[i].gameObject).gameObject;
-            texts[i].SetActive(false);
-        }
-        game.button1 = buttons[0];
-        game.button2 = buttons[1];
-        game.button3 = buttons[2];
-        game.button4 = buttons[3];
-        game.button5 = buttons[4];
-        game.button6 = buttons[5];
-        game.button7 = buttons[6];
-        game.button8 = buttons[7];
-        game.button9 = buttons[8];
-        game.button10 = buttons[9];
-        game.button1Text = texts[0];
-        game.button2Text = texts[1];
-        game.button3Text = texts[2];
-        game.button4Text = texts[3];
-        game.button5Text = texts[4];
-        game.button6Text = texts[5];
-        game.button7Text = texts[6];
-        game.button8Text = texts[7];
-        game.button9Text = texts[8];
-        game.button10Text = texts[9];
-
-        // The slots' placeholders along the bottom, shown by Start when a slot is open and empty.
-        GameObject[] places = new GameObject[6];
-        for (int i = 0; i < 6; i++)
-        {
-            places[i] = Build.Obj("Pos" + (i + 1), canvas);
-            places[i].AddComponent<Image>();
-            places[i].transform.position = new Vector3(-2.5f + i, -4.5f);
-            places[i].SetActive(false);
-        }
-        game.button1Pos = places[0];
-        game.button2Pos = places[1];
-        game.button3Pos = places[2];
-        game.button4Pos = places[3];
-        game.button5Pos = places[4];
-        game.button6Pos = places[5];
-    }
 
     /// <summary>
     /// The ship-description panel (ShipDisc): per ability its lock, damage and cooldown labels, its

@@ -10,30 +10,6 @@ using UnityEngine.UI;
 public static class LevelStore
 {
     /// <summary>
-    /// A translated label: Text, ArabicText and Languages, named as Languages knows it.
-    /// </summary>
-    public static Text Label(string name, GameObject parent, string text)
-    {
-        Text label = Build.Text(name, parent, text);
-        label.gameObject.AddComponent<ArabicText>();
-        label.gameObject.AddComponent<Languages>();
-        return label;
-    }
-
-    /// <summary>
-    /// A button that carries its own translated label (Text, ArabicText, Languages), so the name
-    /// that Languages knows is also the name to click.
-    /// </summary>
-    public static Button LabelButton(string name, GameObject parent, UnityAction click, string text)
-    {
-        Button button = Build.Button(name, parent, click);
-        button.gameObject.AddComponent<Text>().text = text;
-        button.gameObject.AddComponent<ArabicText>();
-        button.gameObject.AddComponent<Languages>();
-        return button;
-    }
-
-    /// <summary>
     /// The upgrade rows of a panel: for each, a button (Cost, Animator for its idle state), a
     /// slider whose minValue is the step, a level label and a price label.
     /// </summary>
@@ -86,7 +62,7 @@ public static class LevelStore
         StorePanel storePanel = store.AddComponent<StorePanel>();
         storePanel.coinText = Build.Text("StoreCoins", store);
         storePanel.livesText = Build.Text("StoreHearts", store);
-        Label("hs", store, "High Score");
+        Build.Label("hs", store, "High Score");
         storePanel.highScoretext = Build.Text("StoreHighScore", store);
 
         // The coin store: the one-time purchases, disabled once owned.
@@ -99,18 +75,18 @@ public static class LevelStore
         };
         Build.Button("HideCoinStore", storePanel.storePanel, storePanel.HideStorePanel);
         storePanel.storePanel.SetActive(false);
-        LabelButton("Coin Store", store, storePanel.ShowStorePanel, "Coin Store");
+        Build.LabelButton("Coin Store", store, storePanel.ShowStorePanel, "Coin Store");
 
         // Not enough coins: the prompt with Yes (to the coin store) and No.
         GameObject purchase = Build.Obj("PurchasePanel", store);
-        Label("coin", purchase, "Not enough coins! do you want to buy more ?");
-        LabelButton("Yes", purchase, storePanel.Yes, "Yes");
-        LabelButton("No", purchase, storePanel.No, "No");
+        Build.Label("coin", purchase, "Not enough coins! do you want to buy more ?");
+        Build.LabelButton("Yes", purchase, storePanel.Yes, "Yes");
+        Build.LabelButton("No", purchase, storePanel.No, "No");
         purchase.SetActive(false);
         storePanel.purshasePanel = purchase;
 
         GameObject dammage = Build.Obj("DammagePanel", store);
-        Label("Damage", dammage, "Damage");
+        Build.Label("Damage", dammage, "Damage");
         DammagePanel dammagePanel = dammage.AddComponent<DammagePanel>();
         storePanel.dammagePanel = dammagePanel;
         dammagePanel.purshasePanel = purchase;
@@ -129,7 +105,7 @@ public static class LevelStore
         dammagePanel.mabilityCost = rows.costs;
 
         GameObject shield = Build.Obj("ShieldPanel", store);
-        Label("Shield&Health", shield, "Shield&Health");
+        Build.Label("Shield&Health", shield, "Shield&Health");
         ShieldPanel shieldPanel = shield.AddComponent<ShieldPanel>();
         storePanel.shieldPanel = shieldPanel;
         shieldPanel.purshasePanel = purchase;
@@ -148,7 +124,7 @@ public static class LevelStore
 
         // Times rise by half their minValue a step: 10 to 30 s, the last two 2 to 6 s.
         GameObject time = Build.Obj("TimePanel", store);
-        Label("Time", time, "Time");
+        Build.Label("Time", time, "Time");
         TimePanel timePanel = time.AddComponent<TimePanel>();
         storePanel.timePanel = timePanel;
         timePanel.purshasePanel = purchase;
@@ -162,7 +138,7 @@ public static class LevelStore
 
         // Cooldowns are negative: a step adds -maxValue, from -300 s up to -50 s.
         GameObject reset = Build.Obj("TimeResetPanel", store);
-        Label("Cooldown", reset, "Cooldown");
+        Build.Label("Cooldown", reset, "Cooldown");
         TimeResetPanel resetPanel = reset.AddComponent<TimeResetPanel>();
         storePanel.timeResetPanel = resetPanel;
         resetPanel.purshasePanel = purchase;
@@ -181,7 +157,7 @@ public static class LevelStore
 
         // Special: the one-time purchases (to the coin store), the slots, a heart, unit counts.
         GameObject special = Build.Obj("SpecialPanel", store);
-        Label("Special", special, "Special");
+        Build.Label("Special", special, "Special");
         SpecialPanel specialPanel = special.AddComponent<SpecialPanel>();
         storePanel.specialPanel = specialPanel;
         specialPanel.purchasePanel = purchase;

@@ -11,14 +11,6 @@ using UnityEngine.UI;
 public static class MatchScenes
 {
     /// <summary>
-    /// The ability buttons in ability order (slotAbility 1 to 10), as in the levels.
-    /// </summary>
-    static readonly string[] AbilityNames =
-    {
-        "SBeam", "Shield", "Mine", "SBullet", "BlueBomb", "BlueBeam", "Rockets", "FrontShield", "YellowBomb", "WhiteBomb"
-    };
-
-    /// <summary>
     /// The ship's parts that "sp" shows on the opponent's ship; the single cannon starts shown.
     /// </summary>
     static readonly string[] Parts =
@@ -30,7 +22,7 @@ public static class MatchScenes
     public static void ControllerSelectMultiPlayer()
     {
         GameObject canvas = Build.Obj("Canvas");
-        LevelStore.Label("CS", canvas, "Controller Select");
+        Build.Label("CS", canvas, "Controller Select");
         MultiSelect select = Build.Add<MultiSelect>("MultiSelect");
         Build.Button("Stick", canvas, select.Stick);
         Build.Button("Buttons", canvas, select.Buttons);
@@ -45,8 +37,8 @@ public static class MatchScenes
         MPManager manager = Build.Add<MPManager>("MPManager");
         handler.mpManager = manager;
         manager.signInButton = Build.Button("SignIn", canvas, handler.SignIn);
-        manager.quickMatchButton = LevelStore.LabelButton("QMatch", canvas, handler.QuickMatch, "Quick Match");
-        manager.inviteButton = LevelStore.LabelButton("Invite", canvas, handler.Invite, "Invite");
+        manager.quickMatchButton = Build.LabelButton("QMatch", canvas, handler.QuickMatch, "Quick Match");
+        manager.inviteButton = Build.LabelButton("Invite", canvas, handler.Invite, "Invite");
         manager.signOutButton = Build.Button("SignOut", canvas, handler.SignOut);
         Build.Button("MainMenu", canvas, handler.MainMenu);
 
@@ -91,7 +83,7 @@ public static class MatchScenes
         EventTrigger trigger = fire.gameObject.AddComponent<EventTrigger>();
         trigger.triggers.Add(Entry(EventTriggerType.PointerDown, player.FirePress));
         trigger.triggers.Add(Entry(EventTriggerType.PointerUp, player.FireUnpress));
-        AbilityButtons(canvas, game, player);
+        Build.AbilityButtons(canvas, game, player);
 
         // The units: sent from the spawn line below the screen; the opponent's copies come down
         // from the mirrored line above.
@@ -184,9 +176,9 @@ public static class MatchScenes
         player.laserCannon = Part("laserCannon", ship, false);
         player.bombCannons = Part("bombCannons", ship, false);
         player.beamCannon = Part("beamCannon", ship, false);
-        LevelPrefabs.Set(player, "explosion", new AudioClip());
-        LevelPrefabs.Set(player, "respawn", new AudioClip());
-        LevelPrefabs.Set(player, "engine", new AudioClip());
+        Build.Set(player, "explosion", new AudioClip());
+        Build.Set(player, "respawn", new AudioClip());
+        Build.Set(player, "engine", new AudioClip());
 
         player.hit = LevelPrefabs.Effect("hit");
         player.shot = LevelPrefabs.Projectile("Shot", "bullet", 1, 10f);
@@ -242,69 +234,6 @@ public static class MatchScenes
         health.value = 10;
     }
 
-    /// <summary>
-    /// The ten ability buttons, off screen until Start moves the equipped ones onto their slots'
-    /// placeholders; each runs its ability and its cooldown, shown on its Timer child.
-    /// </summary>
-    static void AbilityButtons(GameObject canvas, MultiGameController game, Player1 player)
-    {
-        UnityAction[] abilities =
-        {
-            player.SBeam, player.Shield, player.Mine, player.SBullet, player.BlueBomb,
-            player.BlueBeam, player.Rockets, player.FrontShield, player.YellowBomd, player.WhiteBomb
-        };
-        UnityAction[] timers =
-        {
-            game.Button1Timer, game.Button2Timer, game.Button3Timer, game.Button4Timer, game.Button5Timer,
-            game.Button6Timer, game.Button7Timer, game.Button8Timer, game.Button9Timer, game.Button10Timer
-        };
-        Button[] buttons = new Button[10];
-        GameObject[] texts = new GameObject[10];
-        for (int i = 0; i < 10; i++)
-        {
-            buttons[i] = Build.Button(AbilityNames[i], canvas, abilities[i]);
-            buttons[i].onClick.AddListener(timers[i]);
-            buttons[i].transform.position = new Vector3(0, -20f);
-            buttons[i].gameObject.AddComponent<EventTrigger>();
-            texts[i] = Build.Text("Timer", buttons[i].gameObject).gameObject;
-            texts[i].SetActive(false);
-        }
-        game.button1 = buttons[0];
-        game.button2 = buttons[1];
-        game.button3 = buttons[2];
-        game.button4 = buttons[3];
-        game.button5 = buttons[4];
-        game.button6 = buttons[5];
-        game.button7 = buttons[6];
-        game.button8 = buttons[7];
-        game.button9 = buttons[8];
-        game.button10 = buttons[9];
-        game.button1Text = texts[0];
-        game.button2Text = texts[1];
-        game.button3Text = texts[2];
-        game.button4Text = texts[3];
-        game.button5Text = texts[4];
-        game.button6Text = texts[5];
-        game.button7Text = texts[6];
-        game.button8Text = texts[7];
-        game.button9Text = texts[8];
-        game.button10Text = texts[9];
-
-        GameObject[] places = new GameObject[6];
-        for (int i = 0; i < 6; i++)
-        {
-            places[i] = Build.Obj("Pos" + (i + 1), canvas);
-            places[i].AddComponent<Image>();
-            places[i].transform.position = new Vector3(-2.5f + i, -4.5f);
-            places[i].SetActive(false);
-        }
-        game.button1Pos = places[0];
-        game.button2Pos = places[1];
-        game.button3Pos = places[2];
-        game.button4Pos = places[3];
-        game.button5Pos = places[4];
-        game.button6Pos = places[5];
-    }
 
     /// <summary>
     /// A unit button: sends the unit and counts the presses left (its count label), then shows its
@@ -394,8 +323,8 @@ public static class MatchScenes
     static GameObject EndPanel(string name, GameObject canvas, string label, string text, MultiGameController game)
     {
         GameObject panel = Build.Obj(name, canvas);
-        LevelStore.Label(label, panel, text);
-        LevelStore.LabelButton("Main Menu", panel, game.MainMenu, "Main Menu");
+        Build.Label(label, panel, text);
+        Build.LabelButton("Main Menu", panel, game.MainMenu, "Main Menu");
         panel.SetActive(false);
         return panel;
     }

@@ -52,7 +52,7 @@ public static class MenuScenes
         GameObject storyPanel = Build.Obj("StoryPanel", canvas);
         StoreButton storeButton = storyPanel.AddComponent<StoreButton>();
         storeButton.panel = storyPanel;
-        Label("Story", storyPanel, "");
+        Build.Label("Story", storyPanel, "");
         Build.Button("GoToStore", storyPanel, storeButton.GoToStore);
         Build.Button("CloseStory", storyPanel, storeButton.ClosePanel);
 
@@ -89,16 +89,16 @@ public static class MenuScenes
         store.coinText = Build.Text("Coins", store.gameObject, "0");
         Build.Text("HeartsLabel", store.gameObject, "Hearts");
         store.livesText = Build.Text("Hearts", store.gameObject, "0");
-        Label("hs", store.gameObject, "High Score");
+        Build.Label("hs", store.gameObject, "High Score");
         store.highScoretext = Build.Text("HighScore", store.gameObject, "0");
         Button mainMenu = SoundButton("Main Menu", store.gameObject, sounds, store.MainMenu);
-        Label("Main Menu", mainMenu.gameObject, "Main Menu");
+        Build.Label("Main Menu", mainMenu.gameObject, "Main Menu");
         SoundButton("BuyCoins", store.gameObject, sounds, store.ShowStorePanel);
         SoundButton("FreeCoins", store.gameObject, sounds, adMob.ShowRewardedVideo);
 
         // The coin store, with the one-time purchases, closed by HideStorePanel (which saves).
         GameObject coinStore = Build.Obj("CoinStore", canvas);
-        Label("Coin Store", coinStore, "Coin Store");
+        Build.Label("Coin Store", coinStore, "Coin Store");
         store.buttons = new Button[]
         {
             Build.Button("DoubleCoin", coinStore, null),
@@ -111,15 +111,15 @@ public static class MenuScenes
 
         // The buy-more-coins prompt that every panel opens when the coins are short.
         GameObject prompt = Build.Obj("PurchasePanel", canvas);
-        Label("coin", prompt, "Not enough coins! do you want to buy more ?");
-        Label("Yes", SoundButton("Yes", prompt, sounds, store.Yes).gameObject, "Yes");
-        Label("No", SoundButton("No", prompt, sounds, store.No).gameObject, "No");
+        Build.Label("coin", prompt, "Not enough coins! do you want to buy more ?");
+        Build.Label("Yes", SoundButton("Yes", prompt, sounds, store.Yes).gameObject, "Yes");
+        Build.Label("No", SoundButton("No", prompt, sounds, store.No).gameObject, "No");
         store.purshasePanel = prompt;
         prompt.SetActive(false);
 
         // Each slider's minValue is its step (the starting level), its maxValue the top level.
         DammagePanel dammage = Build.Add<DammagePanel>("DammagePanel", canvas);
-        Label("Damage", dammage.gameObject, "Damage");
+        Build.Label("Damage", dammage.gameObject, "Damage");
         dammage.purshasePanel = prompt;
         Row[] rows = Rows("Damage", dammage.gameObject, sounds, dammage.Upgrade, dammage.SetTexts,
             new float[] { 1, 5, 100, 5, 10, 200, 200, 200, 200 }, 5);
@@ -136,7 +136,7 @@ public static class MenuScenes
         dammage.mabilityCost = Costs(rows);
 
         ShieldPanel shield = Build.Add<ShieldPanel>("ShieldPanel", canvas);
-        Label("Shield&Health", shield.gameObject, "Shield&Health");
+        Build.Label("Shield&Health", shield.gameObject, "Shield&Health");
         shield.purshasePanel = prompt;
         rows = Rows("Shield", shield.gameObject, sounds, shield.Upgrade, shield.SetTexts, new float[] { 10, 10, 10, 10 }, 5);
         shield.buttons = Buttons(rows);
@@ -153,7 +153,7 @@ public static class MenuScenes
 
         // Time levels rise by half the minimum: 10 to 30 by 5, 2 to 6 by 1.
         TimePanel time = Build.Add<TimePanel>("TimePanel", canvas);
-        Label("Time", time.gameObject, "Time");
+        Build.Label("Time", time.gameObject, "Time");
         time.purshasePanel = prompt;
         rows = Rows("Time", time.gameObject, sounds, time.Upgrade, time.SetTexts, new float[] { 10, 10, 10, 10, 10, 10, 2, 2 }, 3);
         time.buttons = Buttons(rows);
@@ -164,7 +164,7 @@ public static class MenuScenes
 
         // Cooldowns are negative and rise by -maxValue: -300 to -50 by 50; -10 to -2 by 2 and so on.
         TimeResetPanel cooldown = Build.Add<TimeResetPanel>("TimeResetPanel", canvas);
-        Label("Cooldown", cooldown.gameObject, "Cooldown");
+        Build.Label("Cooldown", cooldown.gameObject, "Cooldown");
         cooldown.purshasePanel = prompt;
         rows = Rows("Cooldown", cooldown.gameObject, sounds, cooldown.Upgrade, cooldown.SetTexts,
             new float[] { -300, -300, -300, -300, -300, -300, -300, -300, -300, -300 }, 1f / 6);
@@ -183,7 +183,7 @@ public static class MenuScenes
         // The special panel: the one-time purchases, the slots 2 to 6 and hearts at their prices,
         // and the unit count upgrades of the match.
         SpecialPanel special = Build.Add<SpecialPanel>("SpecialPanel", canvas);
-        Label("Special", special.gameObject, "Special");
+        Build.Label("Special", special.gameObject, "Special");
         special.purchasePanel = prompt;
         special.buttons = new System.Collections.Generic.List<Button>
         {
@@ -261,17 +261,6 @@ public static class MenuScenes
         button.gameObject.AddComponent<Languages>();
         Text label = Build.Text("Text", button.gameObject, text);
         label.gameObject.AddComponent<ArabicText>();
-    }
-
-    /// <summary>
-    /// A label that Languages fills: Text, ArabicText and Languages on one object.
-    /// </summary>
-    static Text Label(string name, GameObject parent, string text)
-    {
-        Text label = Build.Text(name, parent, text);
-        label.gameObject.AddComponent<ArabicText>();
-        label.gameObject.AddComponent<Languages>();
-        return label;
     }
 
     /// <summary>

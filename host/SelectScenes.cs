@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -43,7 +42,7 @@ public static class SelectScenes
 
             GameObject panel = Build.Obj("Panel" + n, canvas);
             panel.AddComponent<Animator>();
-            Field(abilities, "panel" + n, panel);
+            Build.Set(abilities, "panel" + n, panel);
             panelButtons[i] = new List<GameObject>();
             for (int k = 0; k < 10; k++)
             {
@@ -60,8 +59,8 @@ public static class SelectScenes
         abilities.panel5Buttons = panelButtons[4];
         abilities.panel6Buttons = panelButtons[5];
         for (int k = 0; k < 10; k++)
-            Field(abilities, "image" + (k + 1), images[k]);
-        Field(abilities, "plus", new Sprite());
+            Build.Set(abilities, "image" + (k + 1), images[k]);
+        Build.Set(abilities, "plus", new Sprite());
 
         // Each button's onClick points at its method, as wired in the Inspector.
         abilities.buttons[0].onClick.AddListener(abilities.Slot1);
@@ -80,13 +79,5 @@ public static class SelectScenes
             panelButtons[4][k].GetComponent<Button>().onClick.AddListener(() => abilities.Panel5Button(button));
             panelButtons[5][k].GetComponent<Button>().onClick.AddListener(() => abilities.Panel6Button(button));
         }
-    }
-
-    /// <summary>
-    /// Sets a private [SerializeField] field, as the Inspector does.
-    /// </summary>
-    static void Field(object target, string name, object value)
-    {
-        target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
     }
 }
