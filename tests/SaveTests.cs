@@ -134,7 +134,7 @@ public class SaveTests
         Play.Run("click Pause", "click Main Menu", "wait 0.5");
 
         Assert.Equal("MainMenu", Engine.ActiveScene);
-        Assert.Single(Engine.Objects.Where(o => o.tag == "Save"));
+        Assert.Single(Engine.Objects, o => o.tag == "Save");
         Assert.Same(save, Save.Instance);
         Assert.True(Social.localUser.authenticated);
         AudioSource music = save.GetComponent<AudioSource>();
@@ -143,7 +143,7 @@ public class SaveTests
 
         save.musicOff = true;
         Play.Run("scene MainMenu", "wait 0.5");
-        Assert.Single(Engine.Objects.Where(o => o.tag == "Save"));
+        Assert.Single(Engine.Objects, o => o.tag == "Save");
         Assert.Equal(0f, music.volume);
     }
 
