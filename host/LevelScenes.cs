@@ -101,7 +101,8 @@ public static class LevelScenes
         game.heartsPanel = Build.Prefab("Extra Life Panel", "Extra");
         Build.Label("Extra", game.heartsPanel, "You Don't Have Enough Extra Lives");
 
-        game.store = LevelStore.Panel(canvas);
+        game.store = StorePanels.Panel(canvas, null).gameObject;
+        game.store.SetActive(false);
         Build.Button("StoreOff", game.store, game.StoreOff);
 
         GameObject next = Build.Obj("NextLevelPanel", canvas);

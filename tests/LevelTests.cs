@@ -313,9 +313,9 @@ public class LevelTests
         Save.Instance.coins = 1000;
         Level();
         Play.Run("click Shop", "wait 0.5");
-        Assert.Equal("100", Get<Text>("Damage0 Cost").text);
-        Assert.Equal("10", Get<Text>("Shield3 Level").text);
-        Play.Run("click Damage0", "click StoreOff");
+        Assert.Equal("100", Get<Text>("DamageCost0").text);
+        Assert.Equal("10", Get<Text>("ShieldLevel3").text);
+        Play.Run("click DamageUp0", "click StoreOff");
         Assert.False(Active("StorePanel"));
         Assert.Equal(2, Save.Instance.abilitiesDammage[0]);
         Assert.Equal("900", File.ReadAllText(Path.Combine(dir, "Save")).Split('|')[5]);

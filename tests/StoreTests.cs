@@ -129,7 +129,7 @@ public class StoreTests
         for (int slot = 2; slot <= 6; slot++)
         {
             Play.Run("click OpenSlot" + slot);
-            coins -= MenuScenes.SlotPrices[slot - 2];
+            coins -= StorePanels.SlotPrices[slot - 2];
             Assert.True(Save.Instance.slots[slot - 1]);
             Assert.Equal(coins, Save.Instance.coins);
             Assert.Null(GameObject.Find("OpenSlot" + slot));
@@ -137,7 +137,7 @@ public class StoreTests
         int hearts = Save.Instance.hearts;
         Play.Run("click ExtraLife", "click ExtraLife");
         Assert.Equal(hearts + 2, Save.Instance.hearts);
-        Assert.Equal(coins - 2 * MenuScenes.HeartPrice, Save.Instance.coins);
+        Assert.Equal(coins - 2 * StorePanels.HeartPrice, Save.Instance.coins);
         Assert.Equal((hearts + 2).ToString(), Text("Hearts"));
     }
 
