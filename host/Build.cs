@@ -146,4 +146,24 @@ public static class Build
     {
         return (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), target, method);
     }
+
+    /// <summary>
+    /// A button that is tapped (click) and held (its EventTrigger's pointer-down and pointer-up).
+    /// </summary>
+    public static Button HeldButton(string name, GameObject parent, UnityAction click, UnityAction down, UnityAction up)
+    {
+        Button button = Button(name, parent, click);
+        EventTrigger trigger = button.gameObject.AddComponent<EventTrigger>();
+        trigger.triggers.Add(Entry(EventTriggerType.PointerDown, down));
+        trigger.triggers.Add(Entry(EventTriggerType.PointerUp, up));
+        return button;
+    }
+
+    static EventTrigger.Entry Entry(EventTriggerType type, UnityAction action)
+    {
+        EventTrigger.Entry entry = new EventTrigger.Entry();
+        entry.eventID = type;
+        entry.callback.AddListener(data => action());
+        return entry;
+    }
 }

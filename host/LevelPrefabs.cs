@@ -302,4 +302,15 @@ public static class LevelPrefabs
         rock.AddComponent<Rotate>();
         return metor;
     }
+
+    /// <summary>
+    /// A part of a ship (a cannon, an ability's visual) with a blank sprite, shown or not.
+    /// </summary>
+    public static GameObject Part(string name, GameObject ship, bool active)
+    {
+        GameObject part = Build.Obj(name, ship);
+        Sprite(part);
+        part.SetActive(active);
+        return part;
+    }
 }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.Events;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 /// <summary>
@@ -61,10 +60,7 @@ public static class LevelScenes
         game.pauseText.SetActive(false);
 
         // Fire: held (pointer down and up) for a stream of shots, tapped for one.
-        Button fire = Build.Button("Fire", canvas, player.Fire);
-        EventTrigger trigger = fire.gameObject.AddComponent<EventTrigger>();
-        trigger.triggers.Add(Entry(EventTriggerType.PointerDown, player.FirePress));
-        trigger.triggers.Add(Entry(EventTriggerType.PointerUp, player.FireUnpress));
+        Build.HeldButton("Fire", canvas, player.Fire, player.FirePress, player.FireUnpress);
         Build.Button("Shop", canvas, game.StoreOn);
 
         // Each ability button is locked while its ability is not owned (ButtonsLock).
@@ -134,14 +130,6 @@ public static class LevelScenes
         manager.bossSpawner = bosses;
     }
 
-    static EventTrigger.Entry Entry(EventTriggerType type, UnityAction action)
-    {
-        EventTrigger.Entry entry = new EventTrigger.Entry();
-        entry.eventID = type;
-        entry.callback.AddListener(data => action());
-        return entry;
-    }
-
     /// <summary>
     /// The player's ship (named and tagged Player) with its children: the Ship sprite, the gun
     /// lights, the cannon guides and the ability visuals; its health slider on the canvas.
@@ -158,19 +146,19 @@ public static class LevelScenes
         // The gun lights, cannon guides and ability visuals sit on the Ship sprite: the respawn
         // blink switches the ship's other children (shields, hits, lightning) off and on again.
         GameObject body = player.ship;
-        player.bullet2 = Part("bullet2", body, false);
-        player.bullet3 = Part("bullet3", body, false);
-        player.bullet4 = Part("bullet4", body, false);
-        player.sCannon = Part("sCannon", body, true);
-        player.dCannon = Part("dCannon", body, false);
-        player.tCannon = Part("tCannon", body, false);
-        player.qCannon = Part("qCannon", body, false);
-        player.fShActivator = Part("fShActivator", body, false);
-        player.shActivator = Part("shActivator", body, false);
-        player.buLight = Part("buLight", body, false);
-        player.laserCannon = Part("laserCannon", body, false);
-        player.bombCannons = Part("bombCannons", body, false);
-        player.beamCannon = Part("beamCannon", body, false);
+        player.bullet2 = LevelPrefabs.Part("bullet2", body, false);
+        player.bullet3 = LevelPrefabs.Part("bullet3", body, false);
+        player.bullet4 = LevelPrefabs.Part("bullet4", body, false);
+        player.sCannon = LevelPrefabs.Part("sCannon", body, true);
+        player.dCannon = LevelPrefabs.Part("dCannon", body, false);
+        player.tCannon = LevelPrefabs.Part("tCannon", body, false);
+        player.qCannon = LevelPrefabs.Part("qCannon", body, false);
+        player.fShActivator = LevelPrefabs.Part("fShActivator", body, false);
+        player.shActivator = LevelPrefabs.Part("shActivator", body, false);
+        player.buLight = LevelPrefabs.Part("buLight", body, false);
+        player.laserCannon = LevelPrefabs.Part("laserCannon", body, false);
+        player.bombCannons = LevelPrefabs.Part("bombCannons", body, false);
+        player.beamCannon = LevelPrefabs.Part("beamCannon", body, false);
         Build.Set(player, "explosion", new AudioClip());
         Build.Set(player, "respawn", new AudioClip());
         Build.Set(player, "engine", new AudioClip());
@@ -181,15 +169,6 @@ public static class LevelScenes
         player.healthSlider.value = 10;
         return player;
     }
-
-    static GameObject Part(string name, GameObject ship, bool active)
-    {
-        GameObject part = Build.Obj(name, ship);
-        LevelPrefabs.Sprite(part);
-        part.SetActive(active);
-        return part;
-    }
-
 
     /// <summary>
     /// The ship-description panel (ShipDisc): per ability its lock, damage and cooldown labels, its

@@ -79,10 +79,7 @@ public static class MatchScenes
         Opponent();
 
         game.lifeText = Build.Text("Lives", canvas, "3");
-        Button fire = Build.Button("Fire", canvas, player.Fire);
-        EventTrigger trigger = fire.gameObject.AddComponent<EventTrigger>();
-        trigger.triggers.Add(Entry(EventTriggerType.PointerDown, player.FirePress));
-        trigger.triggers.Add(Entry(EventTriggerType.PointerUp, player.FireUnpress));
+        Build.HeldButton("Fire", canvas, player.Fire, player.FirePress, player.FireUnpress);
         Build.AbilityButtons(canvas, game, player);
 
         // The units: sent from the spawn line below the screen; the opponent's copies come down
@@ -134,22 +131,6 @@ public static class MatchScenes
         return shield;
     }
 
-    static EventTrigger.Entry Entry(EventTriggerType type, UnityAction action)
-    {
-        EventTrigger.Entry entry = new EventTrigger.Entry();
-        entry.eventID = type;
-        entry.callback.AddListener(data => action());
-        return entry;
-    }
-
-    static GameObject Part(string name, GameObject ship, bool active)
-    {
-        GameObject part = Build.Obj(name, ship);
-        LevelPrefabs.Sprite(part);
-        part.SetActive(active);
-        return part;
-    }
-
     /// <summary>
     /// This player's ship (named and tagged Player) with the children, shots and abilities of the
     /// levels' ship, and its health slider on the canvas.
@@ -163,19 +144,19 @@ public static class MatchScenes
         player.speed = 0.2f;
         player.ship = Build.Obj("Ship", ship);
         LevelPrefabs.Sprite(player.ship);
-        player.bullet2 = Part("bullet2", ship, false);
-        player.bullet3 = Part("bullet3", ship, false);
-        player.bullet4 = Part("bullet4", ship, false);
-        player.sCannon = Part("sCannon", ship, true);
-        player.dCannon = Part("dCannon", ship, false);
-        player.tCannon = Part("tCannon", ship, false);
-        player.qCannon = Part("qCannon", ship, false);
-        player.fShActivator = Part("fShActivator", ship, false);
-        player.shActivator = Part("shActivator", ship, false);
-        player.buLight = Part("buLight", ship, false);
-        player.laserCannon = Part("laserCannon", ship, false);
-        player.bombCannons = Part("bombCannons", ship, false);
-        player.beamCannon = Part("beamCannon", ship, false);
+        player.bullet2 = LevelPrefabs.Part("bullet2", ship, false);
+        player.bullet3 = LevelPrefabs.Part("bullet3", ship, false);
+        player.bullet4 = LevelPrefabs.Part("bullet4", ship, false);
+        player.sCannon = LevelPrefabs.Part("sCannon", ship, true);
+        player.dCannon = LevelPrefabs.Part("dCannon", ship, false);
+        player.tCannon = LevelPrefabs.Part("tCannon", ship, false);
+        player.qCannon = LevelPrefabs.Part("qCannon", ship, false);
+        player.fShActivator = LevelPrefabs.Part("fShActivator", ship, false);
+        player.shActivator = LevelPrefabs.Part("shActivator", ship, false);
+        player.buLight = LevelPrefabs.Part("buLight", ship, false);
+        player.laserCannon = LevelPrefabs.Part("laserCannon", ship, false);
+        player.bombCannons = LevelPrefabs.Part("bombCannons", ship, false);
+        player.beamCannon = LevelPrefabs.Part("beamCannon", ship, false);
         Build.Set(player, "explosion", new AudioClip());
         Build.Set(player, "respawn", new AudioClip());
         Build.Set(player, "engine", new AudioClip());
@@ -227,7 +208,7 @@ public static class MatchScenes
         LevelPrefabs.Sprite(Build.Obj("Ship", ship));
         for (int i = 0; i < Parts.Length; i++)
         {
-            Part(Parts[i], ship, i == 0);
+            LevelPrefabs.Part(Parts[i], ship, i == 0);
         }
         Slider health = Build.Add<Slider>("Health2", ship);
         health.maxValue = 10;
