@@ -23,6 +23,15 @@ public static class Build
     };
 
     /// <summary>
+    /// The language buttons, in Languages' order (0 to 12).
+    /// </summary>
+    static readonly string[] LanguageNames =
+    {
+        "English", "French", "Japanese", "Dutch", "Korean", "Spanish", "Italian", "Russian",
+        "Portuguese", "Hindi", "Turkish", "Chinese", "Arabic"
+    };
+
+    /// <summary>
     /// Sets a field as the Inspector would, private serialized ones included.
     /// </summary>
     public static void Set(object target, string field, object value)
@@ -165,5 +174,20 @@ public static class Build
         entry.eventID = type;
         entry.callback.AddListener(data => action());
         return entry;
+    }
+
+    /// <summary>
+    /// A language panel: a button a language, each saving its index through Languages.SetLanguage.
+    /// </summary>
+    public static GameObject LanguagePanel(string name, GameObject parent)
+    {
+        GameObject panel = Obj(name, parent);
+        Languages languages = panel.AddComponent<Languages>();
+        for (int i = 0; i < LanguageNames.Length; i++)
+        {
+            int language = i;
+            Button(LanguageNames[i], panel, () => languages.SetLanguage(language));
+        }
+        return panel;
     }
 }

@@ -238,13 +238,7 @@ public static class LevelScenes
     /// </summary>
     static GameObject Countries(GameObject canvas)
     {
-        GameObject panel = Build.Obj("Countries", canvas);
-        Languages languages = panel.AddComponent<Languages>();
-        for (int i = 0; i < MenuScenes.LanguageNames.Length; i++)
-        {
-            int language = i;
-            Build.Button(MenuScenes.LanguageNames[i], panel, () => languages.SetLanguage(language));
-        }
+        GameObject panel = Build.LanguagePanel("Countries", canvas);
         Button closeButton = Build.Button("CloseCountries", panel, null);
         StoreButton close = closeButton.gameObject.AddComponent<StoreButton>();
         close.panel = panel;

@@ -9,15 +9,6 @@ using UnityEngine.UI;
 /// </summary>
 public static class MenuScenes
 {
-    /// <summary>
-    /// The language buttons, in Languages' order (0 to 12).
-    /// </summary>
-    public static readonly string[] LanguageNames =
-    {
-        "English", "French", "Japanese", "Dutch", "Korean", "Spanish", "Italian", "Russian",
-        "Portuguese", "Hindi", "Turkish", "Chinese", "Arabic"
-    };
-
     public static void MainMenu()
     {
         SaveObject.Build();
@@ -31,13 +22,7 @@ public static class MenuScenes
 
         // The language panel: one button a language, each saving its index, and a close button.
         Build.Button("Language", canvas, mainMenu.ShowLanguage);
-        GameObject langPanel = Build.Obj("LanguagePanel", canvas);
-        Languages languages = langPanel.AddComponent<Languages>();
-        for (int i = 0; i < LanguageNames.Length; i++)
-        {
-            int lang = i;
-            Build.Button(LanguageNames[i], langPanel, () => languages.SetLanguage(lang));
-        }
+        GameObject langPanel = Build.LanguagePanel("LanguagePanel", canvas);
         Build.Button("CloseLanguage", langPanel, mainMenu.HideLanguage);
         mainMenu.langPanel = langPanel;
         langPanel.SetActive(false);
