@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// The prefabs of the single-player levels: the player's shots and abilities, the enemies and
@@ -312,5 +313,45 @@ public static class LevelPrefabs
         Sprite(part);
         part.SetActive(active);
         return part;
+    }
+
+    /// <summary>
+    /// The ship's parts in the order its scripts name them; the single cannon starts shown.
+    /// </summary>
+    public static readonly string[] Parts =
+    {
+        "sCannon", "dCannon", "tCannon", "qCannon", "fShActivator", "shActivator", "buLight", "laserCannon",
+        "bombCannons", "beamCannon"
+    };
+
+    /// <summary>
+    /// The player's ship (named and tagged Player) carrying T (PlayerScript or Player1): the Ship
+    /// sprite with the gun lights, the cannon guides and the ability visuals on it (the respawn blink
+    /// switches the ship's other children, shields, hits and lightning, off and on again), its sounds
+    /// and its health slider on the canvas.
+    /// </summary>
+    public static T Ship<T>(GameObject canvas) where T : MonoBehaviour
+    {
+        GameObject ship = Build.Obj("Player", null, "Player");
+        ship.AddComponent<AudioSource>();
+        Collider(ship, 0.8f, 0.8f);
+        T player = ship.AddComponent<T>();
+        Build.Set(player, "speed", 0.2f);
+        GameObject body = Build.Obj("Ship", ship);
+        Sprite(body);
+        Build.Set(player, "ship", body);
+        foreach (string bullet in new[] { "bullet2", "bullet3", "bullet4" })
+            Build.Set(player, bullet, Part(bullet, body, false));
+        for (int i = 0; i < Parts.Length; i++)
+            Build.Set(player, Parts[i], Part(Parts[i], body, i == 0));
+        Build.Set(player, "explosion", new AudioClip());
+        Build.Set(player, "respawn", new AudioClip());
+        Build.Set(player, "engine", new AudioClip());
+
+        Slider health = Build.Add<Slider>("Health", canvas);
+        health.maxValue = 10;
+        health.value = 10;
+        Build.Set(player, "healthSlider", health);
+        return player;
     }
 }

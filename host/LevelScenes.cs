@@ -131,42 +131,12 @@ public static class LevelScenes
     }
 
     /// <summary>
-    /// The player's ship (named and tagged Player) with its children: the Ship sprite, the gun
-    /// lights, the cannon guides and the ability visuals; its health slider on the canvas.
+    /// The player's ship with its shots and abilities.
     /// </summary>
     static PlayerScript Player(GameObject canvas)
     {
-        GameObject ship = Build.Obj("Player", null, "Player");
-        ship.AddComponent<AudioSource>();
-        LevelPrefabs.Collider(ship, 0.8f, 0.8f);
-        PlayerScript player = ship.AddComponent<PlayerScript>();
-        player.speed = 0.2f;
-        player.ship = Build.Obj("Ship", ship);
-        LevelPrefabs.Sprite(player.ship);
-        // The gun lights, cannon guides and ability visuals sit on the Ship sprite: the respawn
-        // blink switches the ship's other children (shields, hits, lightning) off and on again.
-        GameObject body = player.ship;
-        player.bullet2 = LevelPrefabs.Part("bullet2", body, false);
-        player.bullet3 = LevelPrefabs.Part("bullet3", body, false);
-        player.bullet4 = LevelPrefabs.Part("bullet4", body, false);
-        player.sCannon = LevelPrefabs.Part("sCannon", body, true);
-        player.dCannon = LevelPrefabs.Part("dCannon", body, false);
-        player.tCannon = LevelPrefabs.Part("tCannon", body, false);
-        player.qCannon = LevelPrefabs.Part("qCannon", body, false);
-        player.fShActivator = LevelPrefabs.Part("fShActivator", body, false);
-        player.shActivator = LevelPrefabs.Part("shActivator", body, false);
-        player.buLight = LevelPrefabs.Part("buLight", body, false);
-        player.laserCannon = LevelPrefabs.Part("laserCannon", body, false);
-        player.bombCannons = LevelPrefabs.Part("bombCannons", body, false);
-        player.beamCannon = LevelPrefabs.Part("beamCannon", body, false);
-        Build.Set(player, "explosion", new AudioClip());
-        Build.Set(player, "respawn", new AudioClip());
-        Build.Set(player, "engine", new AudioClip());
+        PlayerScript player = LevelPrefabs.Ship<PlayerScript>(canvas);
         LevelPrefabs.Player(player);
-
-        player.healthSlider = Build.Add<Slider>("Health", canvas);
-        player.healthSlider.maxValue = 10;
-        player.healthSlider.value = 10;
         return player;
     }
 

@@ -10,15 +10,6 @@ using UnityEngine.UI;
 /// </summary>
 public static class MatchScenes
 {
-    /// <summary>
-    /// The ship's parts that "sp" shows on the opponent's ship; the single cannon starts shown.
-    /// </summary>
-    static readonly string[] Parts =
-    {
-        "sCannon", "dCannon", "tCannon", "qCannon", "fShActivator", "shActivator", "buLight", "laserCannon",
-        "bombCannons", "beamCannon"
-    };
-
     public static void ControllerSelectMultiPlayer()
     {
         GameObject canvas = Build.Obj("Canvas");
@@ -137,30 +128,7 @@ public static class MatchScenes
     /// </summary>
     static Player1 Player(GameObject canvas)
     {
-        GameObject ship = Build.Obj("Player", null, "Player");
-        ship.AddComponent<AudioSource>();
-        LevelPrefabs.Collider(ship, 0.8f, 0.8f);
-        Player1 player = ship.AddComponent<Player1>();
-        player.speed = 0.2f;
-        player.ship = Build.Obj("Ship", ship);
-        LevelPrefabs.Sprite(player.ship);
-        player.bullet2 = LevelPrefabs.Part("bullet2", ship, false);
-        player.bullet3 = LevelPrefabs.Part("bullet3", ship, false);
-        player.bullet4 = LevelPrefabs.Part("bullet4", ship, false);
-        player.sCannon = LevelPrefabs.Part("sCannon", ship, true);
-        player.dCannon = LevelPrefabs.Part("dCannon", ship, false);
-        player.tCannon = LevelPrefabs.Part("tCannon", ship, false);
-        player.qCannon = LevelPrefabs.Part("qCannon", ship, false);
-        player.fShActivator = LevelPrefabs.Part("fShActivator", ship, false);
-        player.shActivator = LevelPrefabs.Part("shActivator", ship, false);
-        player.buLight = LevelPrefabs.Part("buLight", ship, false);
-        player.laserCannon = LevelPrefabs.Part("laserCannon", ship, false);
-        player.bombCannons = LevelPrefabs.Part("bombCannons", ship, false);
-        player.beamCannon = LevelPrefabs.Part("beamCannon", ship, false);
-        Build.Set(player, "explosion", new AudioClip());
-        Build.Set(player, "respawn", new AudioClip());
-        Build.Set(player, "engine", new AudioClip());
-
+        Player1 player = LevelPrefabs.Ship<Player1>(canvas);
         player.hit = LevelPrefabs.Effect("hit");
         player.shot = LevelPrefabs.Projectile("Shot", "bullet", 1, 10f);
         player.sshot = LevelPrefabs.Projectile("SShot", "SBullet", 5, 10f);
@@ -189,10 +157,6 @@ public static class MatchScenes
         player.frontShield = LevelPrefabs.Shield("FrontShield", "FShield", 1.6f, 0.5f);
         player.lightning = Build.Prefab("lightning");
         LevelPrefabs.Sprite(player.lightning);
-
-        player.healthSlider = Build.Add<Slider>("Health", canvas);
-        player.healthSlider.maxValue = 10;
-        player.healthSlider.value = 10;
         return player;
     }
 
@@ -206,9 +170,9 @@ public static class MatchScenes
         ship.transform.position = new Vector3(0, 2.7f);
         ship.transform.rotation = Quaternion.Euler(0, 0, 180);
         LevelPrefabs.Sprite(Build.Obj("Ship", ship));
-        for (int i = 0; i < Parts.Length; i++)
+        for (int i = 0; i < LevelPrefabs.Parts.Length; i++)
         {
-            LevelPrefabs.Part(Parts[i], ship, i == 0);
+            LevelPrefabs.Part(LevelPrefabs.Parts[i], ship, i == 0);
         }
         Slider health = Build.Add<Slider>("Health2", ship);
         health.maxValue = 10;
