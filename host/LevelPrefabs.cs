@@ -199,25 +199,26 @@ public static class LevelPrefabs
 
     public static GameObject LeftEnemy()
     {
-        GameObject ship = Ship("LeftEnemy", 2, 0.8f);
-        RandomShip(ship);
-        LeftEnemy enemy = ship.AddComponent<LeftEnemy>();
-        enemy.plusOH = Particles("plusOH");
-        enemy.minusTt = Particles("minusTt");
-        enemy.shipExp = Effect("shipExp");
-        enemy.beam = Beam("Beam", "Beam", 1, 8f);
-        return ship;
+        return SideEnemy<LeftEnemy>("LeftEnemy");
     }
 
     public static GameObject RightEnemy()
     {
-        GameObject ship = Ship("RightEnemy", 2, 0.8f);
+        return SideEnemy<RightEnemy>("RightEnemy");
+    }
+
+    /// <summary>
+    /// A ship from the side (LeftEnemy or RightEnemy): a random look, its popups, explosion and beam.
+    /// </summary>
+    static GameObject SideEnemy<T>(string name) where T : MonoBehaviour
+    {
+        GameObject ship = Ship(name, 2, 0.8f);
         RandomShip(ship);
-        RightEnemy enemy = ship.AddComponent<RightEnemy>();
-        enemy.plusOH = Particles("plusOH");
-        enemy.minusTt = Particles("minusTt");
-        enemy.shipExp = Effect("shipExp");
-        enemy.beam = Beam("Beam", "Beam", 1, 8f);
+        T enemy = ship.AddComponent<T>();
+        Build.Set(enemy, "plusOH", Particles("plusOH"));
+        Build.Set(enemy, "minusTt", Particles("minusTt"));
+        Build.Set(enemy, "shipExp", Effect("shipExp"));
+        Build.Set(enemy, "beam", Beam("Beam", "Beam", 1, 8f));
         return ship;
     }
 
@@ -353,5 +354,25 @@ public static class LevelPrefabs
         health.value = 10;
         Build.Set(player, "healthSlider", health);
         return player;
+    }
+
+    /// <summary>
+    /// An EnemySpawner of that enemy: speed (times the level's), first wave, gap between waves,
+    /// ships a wave and the time between them.
+    /// </summary>
+    public static EnemySpawner Spawner(string name, Vector3 position, GameObject enemy, float speed, float first, float min, float max,
+        int number, float dif)
+    {
+        EnemySpawner spawner = Build.Add<EnemySpawner>(name);
+        spawner.gameObject.AddComponent<AudioSource>();
+        spawner.transform.position = position;
+        spawner.Enemy1 = enemy;
+        spawner.speed = speed;
+        spawner.fireTime = first;
+        spawner.min = min;
+        spawner.max = max;
+        spawner.spawnNumber = number;
+        spawner.spawnDif = dif;
+        return spawner;
     }
 }

@@ -109,10 +109,10 @@ public static class LevelScenes
         // Spawners: the enemies come from above (LeftEnemy from the left, RightEnemy from the
         // right), bombers and bosses from below, on either side of the ship's start so that they
         // do not ram it on their way up.
-        Spawner("EnemySpawner", new Vector3(0, 5.5f), LevelPrefabs.Enemy(), 3f, 3f, 8f, 12f, 3, 0.6f);
-        Spawner("LeftEnemySpawner", new Vector3(-3.5f, 4f), LevelPrefabs.LeftEnemy(), 2f, 10f, 10f, 15f, 2, 0.8f);
-        Spawner("RightEnemySpawner", new Vector3(3.5f, 4f), LevelPrefabs.RightEnemy(), 2f, 15f, 10f, 15f, 2, 0.8f);
-        Spawner("KamikaziSpawner", new Vector3(2f, 6f), LevelPrefabs.Kamikazi(), 1f, 20f, 12f, 18f, 1, 1f);
+        LevelPrefabs.Spawner("EnemySpawner", new Vector3(0, 5.5f), LevelPrefabs.Enemy(), 3f, 3f, 8f, 12f, 3, 0.6f);
+        LevelPrefabs.Spawner("LeftEnemySpawner", new Vector3(-3.5f, 4f), LevelPrefabs.LeftEnemy(), 2f, 10f, 10f, 15f, 2, 0.8f);
+        LevelPrefabs.Spawner("RightEnemySpawner", new Vector3(3.5f, 4f), LevelPrefabs.RightEnemy(), 2f, 15f, 10f, 15f, 2, 0.8f);
+        LevelPrefabs.Spawner("KamikaziSpawner", new Vector3(2f, 6f), LevelPrefabs.Kamikazi(), 1f, 20f, 12f, 18f, 1, 1f);
 
         MetorSpawner metors = Build.Add<MetorSpawner>("MetorSpawner");
         metors.transform.position = new Vector3(0, 6f);
@@ -215,24 +215,5 @@ public static class LevelScenes
         closeButton.onClick.AddListener(close.ClosePanel);
         panel.SetActive(false);
         return panel;
-    }
-
-    /// <summary>
-    /// An EnemySpawner of that enemy: speed (times the level's), first wave, gap between waves,
-    /// ships a wave and the time between them.
-    /// </summary>
-    static void Spawner(string name, Vector3 position, GameObject enemy, float speed, float first, float min, float max,
-        int number, float dif)
-    {
-        EnemySpawner spawner = Build.Add<EnemySpawner>(name);
-        spawner.gameObject.AddComponent<AudioSource>();
-        spawner.transform.position = position;
-        spawner.Enemy1 = enemy;
-        spawner.speed = speed;
-        spawner.fireTime = first;
-        spawner.min = min;
-        spawner.max = max;
-        spawner.spawnNumber = number;
-        spawner.spawnDif = dif;
     }
 }

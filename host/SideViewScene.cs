@@ -68,16 +68,8 @@ public static class SideViewScene
         LevelPrefabs.Sprite(enemySprite);
         enemySprite.AddComponent<RandomShip>().sprites = new Sprite[] { new Sprite(), new Sprite(), new Sprite() };
 
-        EnemySpawner enemies = global::Build.Add<EnemySpawner>("EnemySpawner");
-        enemies.transform.position = new Vector3(10, 0, 0);
-        enemies.Enemy1 = enemy;
-        enemies.speed = 2;
-        enemies.fireTime = 2;
-        enemies.min = 6;
-        enemies.max = 10;
-        enemies.spawnNumber = 3;
-        enemies.spawnDif = 1;
-        enemies.gameObject.AddComponent<AudioSource>().clip = new AudioClip();
+        LevelPrefabs.Spawner("EnemySpawner", new Vector3(10, 0, 0), enemy, 2, 2, 6, 10, 3, 1)
+            .GetComponent<AudioSource>().clip = new AudioClip();
 
         // Meteors fly left on the ship's return line (y = 0), moved by Beam like the beams.
         GameObject metor = global::Build.Prefab("Metor", "Metor");
@@ -87,15 +79,7 @@ public static class SideViewScene
         LevelPrefabs.Sprite(metor);
         LevelPrefabs.Collider(metor, 1, 1);
 
-        EnemySpawner metors = global::Build.Add<EnemySpawner>("MetorSpawner");
-        metors.transform.position = new Vector3(10, 0, 0);
-        metors.Enemy1 = metor;
-        metors.speed = 1;
-        metors.fireTime = 15;
-        metors.min = 15;
-        metors.max = 30;
-        metors.spawnNumber = 1;
-        metors.spawnDif = 1;
-        metors.gameObject.AddComponent<AudioSource>().clip = new AudioClip();
+        LevelPrefabs.Spawner("MetorSpawner", new Vector3(10, 0, 0), metor, 1, 15, 15, 30, 1, 1)
+            .GetComponent<AudioSource>().clip = new AudioClip();
     }
 }
