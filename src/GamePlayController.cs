@@ -108,7 +108,7 @@ public class GamePlayController : MonoBehaviour
             }
 
         // Scores resumes from the saved score, so a run carried over between scenes keeps its
-        // total. MainMenu clears that saved score.
+        // total. MainMenu, Replay and the last level's Next clear that saved score.
         Scores = Save.Instance.score;
         pausePanel.SetActive(false);
 
@@ -482,6 +482,7 @@ public class GamePlayController : MonoBehaviour
         
         lives = 3;
         Scores = 0;
+        Save.Instance.score = 0;
         UpdateLifeScore();
         pausePanel.SetActive(false);
         gameoverPanel.SetActive(false);

@@ -555,6 +555,7 @@ public class Languages : MonoBehaviour
         // Stored before SaveData so the saved file holds the new index.
         Save.Instance.language = lang;
         Save.Instance.SaveData();
+        Time.timeScale = 1;
         // Loaded last, so the persisted value is already in place when the next scene's components
         // read it.
         Save.Instance.LoadNextScene("MainMenu");

@@ -22,7 +22,7 @@ public class NextLevelPanel : MonoBehaviour
         // Restores normal time in case the level ended paused, so the next scene doesn't start
         // frozen.
         Time.timeScale = 1;
-        Save.Instance.score = GamePlayController.Scores;
+        Save.Instance.score = nextLevel == "MainMenu" ? 0 : GamePlayController.Scores;
         Save.Instance.LoadNextScene(nextLevel);
     }
 }

@@ -106,7 +106,6 @@ public class RightEnemy : MonoBehaviour
         yield return new WaitForSeconds(0.2f);
         Instantiate(plusOH, new Vector3(GameObject.Find("Player").gameObject.transform.position.x, GameObject.Find("Player").gameObject.transform.position.y), Quaternion.identity, GameObject.Find("Player").gameObject.transform);
         plusOH.Play();
-        // This version adds score, while LeftEnemy adds coins instead.
         GamePlayController.Scores += 100;
 
         if (Save.Instance.quadraCoin)

@@ -304,6 +304,11 @@ public class LevelTests
         Play.Run("click Pause");
         Assert.Equal(1, Time.timeScale);
         Assert.False(Active("PausePanel") || Active("Paused"));
+
+        // A language picked while paused opens a running main menu.
+        Play.Run("click Pause", "click Language", "click French", "wait 0.1");
+        Assert.Equal("MainMenu", Engine.ActiveScene);
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]

@@ -148,13 +148,45 @@ public class SaveTests
     }
 
     [Fact]
-    public void TheScoreCarriesIntoLevel2AndTheMainMenuClearsIt()
+    public void TheScoreCarriesIntoLevel2AndEachEndOfARunClearsIt()
     {
         Play.Start();
         Level1();
+        BeatTheBosses();
+        GamePlayController.Scores = 700;
+        Play.Run("click Next", "wait 0.1");
+        Assert.Equal("level2", Engine.ActiveScene);
+        Assert.Equal(700, Save.Instance.score);
+        Assert.Equal(700, GamePlayController.Scores);
+
+        // Replay starts level1 over at 0.
+        Play.Run("click PTP", "click Pause", "click Replay", "wait 0.1");
+        Assert.Equal("level1", Engine.ActiveScene);
+        Assert.Equal(0, Save.Instance.score);
+        Assert.Equal(0, GamePlayController.Scores);
+
+        Play.Run("click PTP", "click Pause", "click Main Menu", "wait 0.1");
+        Assert.Equal(0, Save.Instance.score);
+
+        // The last level's Next ends the run in the main menu, and the next run starts at 0.
+        Level1();
+        BeatTheBosses();
+        GamePlayController.Scores = 900;
+        Play.Run("click Next", "wait 0.1", "click PTP");
+        BeatTheBosses();
+        Play.Run("click Next", "wait 0.1");
+        Assert.Equal("MainMenu", Engine.ActiveScene);
+        Level1();
+        Assert.Equal(0, GamePlayController.Scores);
+    }
+
+    /// <summary>
+    /// The bosses come one at a time; the next-level panel waits for the last one.
+    /// </summary>
+    static void BeatTheBosses()
+    {
         GameObject next = Engine.Objects.Single(o => o.name == "NextLevelPanel");
         GameObject.Find("BossSpawner").GetComponent<BossSpawner>().time = 0;
-        // The bosses come one at a time; the panel waits for the last one.
         Play.Run("wait 0.1");
         UnityEngine.Object.Destroy(GameObject.FindGameObjectWithTag("Boss"));
         Play.Run("wait 0.1");
@@ -163,15 +195,6 @@ public class SaveTests
         UnityEngine.Object.Destroy(GameObject.FindGameObjectWithTag("Boss"));
         Play.Run("wait 0.1");
         Assert.True(next.activeSelf);
-
-        GamePlayController.Scores = 700;
-        Play.Run("click Next", "wait 0.1");
-        Assert.Equal("level2", Engine.ActiveScene);
-        Assert.Equal(700, Save.Instance.score);
-        Assert.Equal(700, GamePlayController.Scores);
-
-        Play.Run("click PTP", "click Pause", "click Main Menu", "wait 0.1");
-        Assert.Equal(0, Save.Instance.score);
     }
 
     [Fact]
