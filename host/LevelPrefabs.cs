@@ -104,42 +104,44 @@ public static class LevelPrefabs
     }
 
     /// <summary>
-    /// Wires the player's shot, ability and effect prefabs.
+    /// Wires the shot, ability and effect prefabs of the player's ship (PlayerScript or Player1),
+    /// with its blue beam, which stands on the ship (parented to it) until Destroy removes it.
     /// </summary>
-    public static void Player(PlayerScript player)
+    public static void Player(MonoBehaviour player, GameObject blueBeam)
     {
-        player.hit = Effect("hit");
-        player.shot = Projectile("Shot", "bullet", 1, 10f);
-        player.sshot = Projectile("SShot", "SBullet", 5, 10f);
-        player.doubleShot = Volley("DoubleShot", "bullet", 1, 2);
-        player.sDoubleShot = Volley("SDoubleShot", "SBullet", 5, 2);
-        player.tripleShot = Volley("TripleShot", "bullet", 1, 3);
-        player.sTripleShot = Volley("STripleShot", "SBullet", 5, 3);
-        player.quadraShot = Volley("QuadraShot", "bullet", 1, 4);
-        player.sQuadraShot = Volley("SQuadraShot", "SBullet", 5, 4);
+        Build.Set(player, "hit", Effect("hit"));
+        Build.Set(player, "shot", Projectile("Shot", "bullet", 1, 10f));
+        Build.Set(player, "sshot", Projectile("SShot", "SBullet", 5, 10f));
+        Build.Set(player, "doubleShot", Volley("DoubleShot", "bullet", 1, 2));
+        Build.Set(player, "sDoubleShot", Volley("SDoubleShot", "SBullet", 5, 2));
+        Build.Set(player, "tripleShot", Volley("TripleShot", "bullet", 1, 3));
+        Build.Set(player, "sTripleShot", Volley("STripleShot", "SBullet", 5, 3));
+        Build.Set(player, "quadraShot", Volley("QuadraShot", "bullet", 1, 4));
+        Build.Set(player, "sQuadraShot", Volley("SQuadraShot", "SBullet", 5, 4));
 
         // Mine: a flare that burns out; Destroy removes it.
-        player.flare = Projectile("Mine", "flare", 5, 5f);
-        player.flare.AddComponent<Destroy>();
+        GameObject flare = Projectile("Mine", "flare", 5, 5f);
+        flare.AddComponent<Destroy>();
+        Build.Set(player, "flare", flare);
 
-        // The blue beam stands above the ship (parented to it) and does not move.
-        player.blueBeam = Projectile("BlueBeam", "BBeam", 10, 0f);
-        player.blueBeam.GetComponent<Collider2D>().size = new Vector2(0.5f, 4.7f);
-        player.blueBeam.AddComponent<Destroy>();
+        blueBeam.AddComponent<Destroy>();
+        Build.Set(player, "blueBeam", blueBeam);
 
-        player.blueBomb = Projectile("BlueBomb", "BBomb", 200, 5f);
-        player.yellowBomb = Projectile("YellowBomb", "YBomb", 200, 5f);
-        player.whiteBomb = Projectile("WhiteBomb", "WBomb", 200, 5f);
-        player.rocket = Projectile("Rocket", "Rocket", 200, 8f);
-        player.sBeam = Projectile("SBeam", "SBeam", 100, 6f);
-        player.sBeam.GetComponent<Collider2D>().size = new Vector2(0.3f, 2f);
+        Build.Set(player, "blueBomb", Projectile("BlueBomb", "BBomb", 200, 5f));
+        Build.Set(player, "yellowBomb", Projectile("YellowBomb", "YBomb", 200, 5f));
+        Build.Set(player, "whiteBomb", Projectile("WhiteBomb", "WBomb", 200, 5f));
+        Build.Set(player, "rocket", Projectile("Rocket", "Rocket", 200, 8f));
+        GameObject sBeam = Projectile("SBeam", "SBeam", 100, 6f);
+        sBeam.GetComponent<Collider2D>().size = new Vector2(0.3f, 2f);
+        Build.Set(player, "sBeam", sBeam);
 
-        player.shield = Shield("Shield", "Shield", 1.6f, 1.6f);
-        player.frontShield = Shield("FrontShield", "FShield", 1.6f, 0.5f);
+        Build.Set(player, "shield", Shield("Shield", "Shield", 1.6f, 1.6f));
+        Build.Set(player, "frontShield", Shield("FrontShield", "FShield", 1.6f, 0.5f));
 
         // SBullet's lightning: found again by its name "lightning(Clone)".
-        player.lightning = Build.Prefab("lightning");
-        Sprite(player.lightning);
+        GameObject lightning = Build.Prefab("lightning");
+        Sprite(lightning);
+        Build.Set(player, "lightning", lightning);
     }
 
     /// <summary>

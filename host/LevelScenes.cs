@@ -136,7 +136,10 @@ public static class LevelScenes
     static PlayerScript Player(GameObject canvas)
     {
         PlayerScript player = LevelPrefabs.Ship<PlayerScript>(canvas);
-        LevelPrefabs.Player(player);
+        // The blue beam does not move.
+        GameObject blueBeam = LevelPrefabs.Projectile("BlueBeam", "BBeam", 10, 0f);
+        blueBeam.GetComponent<Collider2D>().size = new Vector2(0.5f, 4.7f);
+        LevelPrefabs.Player(player, blueBeam);
         return player;
     }
 

@@ -129,34 +129,13 @@ public static class MatchScenes
     static Player1 Player(GameObject canvas)
     {
         Player1 player = LevelPrefabs.Ship<Player1>(canvas);
-        player.hit = LevelPrefabs.Effect("hit");
-        player.shot = LevelPrefabs.Projectile("Shot", "bullet", 1, 10f);
-        player.sshot = LevelPrefabs.Projectile("SShot", "SBullet", 5, 10f);
-        player.doubleShot = LevelPrefabs.Volley("DoubleShot", "bullet", 1, 2);
-        player.sDoubleShot = LevelPrefabs.Volley("SDoubleShot", "SBullet", 5, 2);
-        player.tripleShot = LevelPrefabs.Volley("TripleShot", "bullet", 1, 3);
-        player.sTripleShot = LevelPrefabs.Volley("STripleShot", "SBullet", 5, 3);
-        player.quadraShot = LevelPrefabs.Volley("QuadraShot", "bullet", 1, 4);
-        player.sQuadraShot = LevelPrefabs.Volley("SQuadraShot", "SBullet", 5, 4);
-        player.flare = LevelPrefabs.Projectile("Mine", "flare", 5, 5f);
-        player.flare.AddComponent<Destroy>();
         // The blue beam goes to the opponent as BB, so it carries no Shoot (which would send it
         // again as a shot).
-        player.blueBeam = Build.Prefab("BlueBeam", "BBeam");
-        player.blueBeam.AddComponent<Dammage>().SetDammage(10);
-        LevelPrefabs.Collider(player.blueBeam, 0.5f, 4.7f);
-        LevelPrefabs.Sprite(player.blueBeam);
-        player.blueBeam.AddComponent<Destroy>();
-        player.blueBomb = LevelPrefabs.Projectile("BlueBomb", "BBomb", 200, 5f);
-        player.yellowBomb = LevelPrefabs.Projectile("YellowBomb", "YBomb", 200, 5f);
-        player.whiteBomb = LevelPrefabs.Projectile("WhiteBomb", "WBomb", 200, 5f);
-        player.rocket = LevelPrefabs.Projectile("Rocket", "Rocket", 200, 8f);
-        player.sBeam = LevelPrefabs.Projectile("SBeam", "SBeam", 100, 6f);
-        player.sBeam.GetComponent<Collider2D>().size = new Vector2(0.3f, 2f);
-        player.shield = LevelPrefabs.Shield("Shield", "Shield", 1.6f, 1.6f);
-        player.frontShield = LevelPrefabs.Shield("FrontShield", "FShield", 1.6f, 0.5f);
-        player.lightning = Build.Prefab("lightning");
-        LevelPrefabs.Sprite(player.lightning);
+        GameObject blueBeam = Build.Prefab("BlueBeam", "BBeam");
+        blueBeam.AddComponent<Dammage>().SetDammage(10);
+        LevelPrefabs.Collider(blueBeam, 0.5f, 4.7f);
+        LevelPrefabs.Sprite(blueBeam);
+        LevelPrefabs.Player(player, blueBeam);
         return player;
     }
 

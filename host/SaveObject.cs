@@ -32,9 +32,7 @@ public static class SaveObject
         GameObject panel = global::Build.Prefab("Lost Connection");
         panel.AddComponent<Image>();
         LCcheck check = panel.AddComponent<LCcheck>();
-        GameObject label = global::Build.Text("Lc", panel, "Lost Connection... Check Your Internet").gameObject;
-        label.AddComponent<ArabicText>();
-        label.AddComponent<Languages>();
+        global::Build.Label("Lc", panel, "Lost Connection... Check Your Internet");
         global::Build.Button("Retry", panel, check.Onclick);
         return panel;
     }

@@ -12,9 +12,7 @@ public static class SelectScenes
     {
         GameObject canvas = Build.Obj("Canvas");
 
-        Text title = Build.Text("CS", canvas, "Controller Select");
-        title.gameObject.AddComponent<ArabicText>();
-        title.gameObject.AddComponent<Languages>();
+        Build.Label("CS", canvas, "Controller Select");
 
         Select select = Build.Add<Select>("Select");
         Build.Button("Stick", canvas, select.Stick);

@@ -17,24 +17,12 @@ public static class SideViewScene
 
         // Effects, as in the levels: blank, gone after 3 s (hit is also cleared by the scripts).
         GameObject hit = LevelPrefabs.Effect("hit");
-        GameObject explosion = LevelPrefabs.Effect("explosion");
-        ParticleSystem plusT = LevelPrefabs.Particles("plusT");
-        ParticleSystem plusTt = LevelPrefabs.Particles("plusTt");
         ParticleSystem minusTt = LevelPrefabs.Particles("minusTt");
 
         // The ship's shot flies right along x.
-        GameObject shot = global::Build.Prefab("shot", "bullet");
-        Shoot shoot = shot.AddComponent<Shoot>();
-        shoot.axes = Shoot.Axes.x;
-        shoot.speed = 10;
-        shoot.explosion = explosion;
-        shoot.plusT = plusT;
-        shoot.plusTt = plusTt;
-        shoot.exp = new AudioClip();
-        shot.AddComponent<Dammage>().SetDammage(1);
-        LevelPrefabs.Collider(shot, 0.3f, 0.3f);
-        LevelPrefabs.Sprite(shot);
-        shot.AddComponent<AudioSource>();
+        GameObject shot = LevelPrefabs.Projectile("shot", "bullet", 1, 10f);
+        shot.GetComponent<Shoot>().axes = Shoot.Axes.x;
+        shot.GetComponent<Collider2D>().size = new Vector2(0.3f, 0.3f);
         shot.AddComponent<Destroy>();
 
         GameObject player = global::Build.Obj("Player", null, "Player");

@@ -60,67 +60,32 @@ public static class StorePanels
         Build.Label("Damage", dammage.gameObject, "Damage");
         store.dammagePanel = dammage;
         dammage.purshasePanel = prompt;
-        Row[] rows = Rows("Damage", dammage.gameObject, sounds, dammage.Upgrade, dammage.SetTexts,
+        Rows(dammage, "", "Damage", sounds, dammage.Upgrade, dammage.SetTexts,
             new float[] { 1, 5, 100, 5, 10, 200, 200, 200, 200 }, 5);
-        dammage.buttons = Buttons(rows);
-        dammage.sliders = Sliders(rows);
-        dammage.texts = Texts(rows);
-        dammage.costTexts = CostTexts(rows);
-        dammage.abilityCost = Costs(rows);
-        rows = Rows("DamageM", dammage.gameObject, sounds, dammage.MUpgrade, dammage.SetTexts, new float[] { 5, 10, 20 }, 5);
-        dammage.mbuttons = Buttons(rows);
-        dammage.msliders = Sliders(rows);
-        dammage.mtexts = Texts(rows);
-        dammage.mcostTexts = CostTexts(rows);
-        dammage.mabilityCost = Costs(rows);
+        Rows(dammage, "m", "DamageM", sounds, dammage.MUpgrade, dammage.SetTexts, new float[] { 5, 10, 20 }, 5);
 
         ShieldPanel shield = Build.Add<ShieldPanel>("ShieldPanel", store.gameObject);
         Build.Label("Shield&Health", shield.gameObject, "Shield&Health");
         store.shieldPanel = shield;
         shield.purshasePanel = prompt;
-        rows = Rows("Shield", shield.gameObject, sounds, shield.Upgrade, shield.SetTexts, new float[] { 10, 10, 10, 10 }, 5);
-        shield.buttons = Buttons(rows);
-        shield.sliders = Sliders(rows);
-        shield.texts = Texts(rows);
-        shield.costTexts = CostTexts(rows);
-        shield.abilityCost = Costs(rows);
-        rows = Rows("ShieldM", shield.gameObject, sounds, shield.MUpgrade, shield.SetTexts, new float[] { 1, 5, 50 }, 5);
-        shield.mbuttons = Buttons(rows);
-        shield.msliders = Sliders(rows);
-        shield.mtexts = Texts(rows);
-        shield.mcostTexts = CostTexts(rows);
-        shield.mabilityCost = Costs(rows);
+        Rows(shield, "", "Shield", sounds, shield.Upgrade, shield.SetTexts, new float[] { 10, 10, 10, 10 }, 5);
+        Rows(shield, "m", "ShieldM", sounds, shield.MUpgrade, shield.SetTexts, new float[] { 1, 5, 50 }, 5);
 
         // Time levels rise by half the minimum: 10 to 30 by 5, 2 to 6 by 1.
         TimePanel time = Build.Add<TimePanel>("TimePanel", store.gameObject);
         Build.Label("Time", time.gameObject, "Time");
         store.timePanel = time;
         time.purshasePanel = prompt;
-        rows = Rows("Time", time.gameObject, sounds, time.Upgrade, time.SetTexts, new float[] { 10, 10, 10, 10, 10, 10, 2, 2 }, 3);
-        time.buttons = Buttons(rows);
-        time.sliders = Sliders(rows);
-        time.texts = Texts(rows);
-        time.costTexts = CostTexts(rows);
-        time.abilityCost = Costs(rows);
+        Rows(time, "", "Time", sounds, time.Upgrade, time.SetTexts, new float[] { 10, 10, 10, 10, 10, 10, 2, 2 }, 3);
 
         // Cooldowns are negative and rise by -maxValue: -300 to -50 by 50; -10 to -2 by 2 and so on.
         TimeResetPanel cooldown = Build.Add<TimeResetPanel>("TimeResetPanel", store.gameObject);
         Build.Label("Cooldown", cooldown.gameObject, "Cooldown");
         store.timeResetPanel = cooldown;
         cooldown.purshasePanel = prompt;
-        rows = Rows("Cooldown", cooldown.gameObject, sounds, cooldown.Upgrade, cooldown.SetTexts,
+        Rows(cooldown, "", "Cooldown", sounds, cooldown.Upgrade, cooldown.SetTexts,
             new float[] { -300, -300, -300, -300, -300, -300, -300, -300, -300, -300 }, 1f / 6);
-        cooldown.buttons = Buttons(rows);
-        cooldown.sliders = Sliders(rows);
-        cooldown.texts = Texts(rows);
-        cooldown.costTexts = CostTexts(rows);
-        cooldown.abilityCost = Costs(rows);
-        rows = Rows("CooldownM", cooldown.gameObject, sounds, cooldown.MUpgrade, cooldown.SetTexts, new float[] { -10, -20, -30 }, 0.2f);
-        cooldown.mbuttons = Buttons(rows);
-        cooldown.msliders = Sliders(rows);
-        cooldown.mtexts = Texts(rows);
-        cooldown.mcostTexts = CostTexts(rows);
-        cooldown.mabilityCost = Costs(rows);
+        Rows(cooldown, "m", "CooldownM", sounds, cooldown.MUpgrade, cooldown.SetTexts, new float[] { -10, -20, -30 }, 0.2f);
 
         // The special panel: the one-time purchases (to the coin store), the slots 2 to 6 and
         // hearts at their prices, and the unit count upgrades of the match.
@@ -140,12 +105,7 @@ public static class StorePanels
             SoundButton("OpenSlot6", special.gameObject, sounds, () => special.OpenSlot6(SlotPrices[4])),
             SoundButton("ExtraLife", special.gameObject, sounds, () => special.ExtraLife(HeartPrice))
         };
-        rows = Rows("Special", special.gameObject, sounds, special.Upgrade, special.SetTexts, new float[] { 1, 1, 1 }, 5);
-        special.mbuttons = Buttons(rows);
-        special.msliders = Sliders(rows);
-        special.mtexts = Texts(rows);
-        special.mcostTexts = CostTexts(rows);
-        special.mabilityCost = Costs(rows);
+        Rows(special, "m", "Special", sounds, special.Upgrade, special.SetTexts, new float[] { 1, 1, 1 }, 5);
         return store;
     }
 
@@ -161,69 +121,40 @@ public static class StorePanels
     }
 
     /// <summary>
-    /// One upgrade line of a store panel.
+    /// The upgrade lines of a panel, named prefix + Slider/Level/Cost/Up + index, set as the panel's
+    /// buttons, sliders, texts, costTexts and abilityCost (the match's lines: fields "m", as
+    /// mbuttons). Each slider runs from its start (also the step) to start * top; each button (with
+    /// the Animator the panels play) calls upgrade(index), refreshes the panel's labels (setTexts)
+    /// and plays the upgrade sound.
     /// </summary>
-    class Row
+    static void Rows(MonoBehaviour panel, string fields, string prefix, Sounds sounds, System.Action<int> upgrade,
+        UnityAction setTexts, float[] starts, float top)
     {
-        public Slider slider;
-        public Text level;
-        public Text cost;
-        public Button button;
-    }
-
-    /// <summary>
-    /// The upgrade lines of a panel, named prefix + Slider/Level/Cost/Up + index. Each slider runs
-    /// from its start (also the step) to start * top; each button (with the Animator the panels
-    /// play) calls upgrade(index), refreshes the panel's labels (setTexts) and plays the upgrade
-    /// sound.
-    /// </summary>
-    static Row[] Rows(string prefix, GameObject panel, Sounds sounds, System.Action<int> upgrade, UnityAction setTexts,
-        float[] starts, float top)
-    {
-        Row[] rows = new Row[starts.Length];
+        Button[] buttons = new Button[starts.Length];
+        Slider[] sliders = new Slider[starts.Length];
+        Text[] texts = new Text[starts.Length];
+        Text[] costTexts = new Text[starts.Length];
+        Cost[] costs = new Cost[starts.Length];
         for (int i = 0; i < starts.Length; i++)
         {
             int index = i;
-            Row row = new Row();
-            row.slider = Build.Add<Slider>(prefix + "Slider" + i, panel);
-            row.slider.minValue = starts[i];
-            row.slider.maxValue = starts[i] * top;
-            row.slider.value = starts[i];
-            row.level = Build.Text(prefix + "Level" + i, panel, "0");
-            row.cost = Build.Text(prefix + "Cost" + i, panel, "0");
-            row.cost.gameObject.AddComponent<Cost>();
-            row.button = Build.Button(prefix + "Up" + i, panel, () => upgrade(index));
-            row.button.gameObject.AddComponent<Animator>();
-            row.button.onClick.AddListener(setTexts);
+            sliders[i] = Build.Add<Slider>(prefix + "Slider" + i, panel.gameObject);
+            sliders[i].minValue = starts[i];
+            sliders[i].maxValue = starts[i] * top;
+            sliders[i].value = starts[i];
+            texts[i] = Build.Text(prefix + "Level" + i, panel.gameObject, "0");
+            costTexts[i] = Build.Text(prefix + "Cost" + i, panel.gameObject, "0");
+            costs[i] = costTexts[i].gameObject.AddComponent<Cost>();
+            buttons[i] = Build.Button(prefix + "Up" + i, panel.gameObject, () => upgrade(index));
+            buttons[i].gameObject.AddComponent<Animator>();
+            buttons[i].onClick.AddListener(setTexts);
             if (sounds != null)
-                row.button.onClick.AddListener(sounds.Upgrade);
-            rows[i] = row;
+                buttons[i].onClick.AddListener(sounds.Upgrade);
         }
-        return rows;
-    }
-
-    static Button[] Buttons(Row[] rows)
-    {
-        return System.Array.ConvertAll(rows, row => row.button);
-    }
-
-    static Slider[] Sliders(Row[] rows)
-    {
-        return System.Array.ConvertAll(rows, row => row.slider);
-    }
-
-    static Text[] Texts(Row[] rows)
-    {
-        return System.Array.ConvertAll(rows, row => row.level);
-    }
-
-    static Text[] CostTexts(Row[] rows)
-    {
-        return System.Array.ConvertAll(rows, row => row.cost);
-    }
-
-    static Cost[] Costs(Row[] rows)
-    {
-        return System.Array.ConvertAll(rows, row => row.cost.GetComponent<Cost>());
+        Build.Set(panel, fields + "buttons", buttons);
+        Build.Set(panel, fields + "sliders", sliders);
+        Build.Set(panel, fields + "texts", texts);
+        Build.Set(panel, fields + "costTexts", costTexts);
+        Build.Set(panel, fields + "abilityCost", costs);
     }
 }

@@ -168,7 +168,7 @@ public class ConnectionHandler : MonoBehaviour, RealTimeMultiplayerListener
         MultiGameController game = GameObject.Find("MultiGameController").GetComponent<MultiGameController>();
         if (m[0] == "position")
         {
-            player2.transform.position = new Vector3(-float.Parse(m[1]), -float.Parse(m[2]), 0);
+            player2.transform.position = Mirror(m[1], m[2]);
         }
         else if (m[0] == "maxHealth")
         {

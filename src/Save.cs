@@ -96,11 +96,6 @@ public class Save : MonoBehaviour
         }
         Instance = this;
         DontDestroyOnLoad(gameObject);
-
-        if (musicOff)
-        {
-            GetComponent<AudioSource>().volume = 0;
-        }
     }
 
     void Start()
@@ -122,7 +117,7 @@ public class Save : MonoBehaviour
 
     void Update()
     {
-        // musicOff may be switched after Awake, so the kept music is muted whenever it is set.
+        // musicOff may be switched at any time, so the kept music is muted whenever it is set.
         if (musicOff)
         {
             GetComponent<AudioSource>().volume = 0;

@@ -133,15 +133,15 @@ namespace GoogleMobileAds.Api
         }
 
         public event EventHandler<EventArgs> OnAdLoaded;
-#pragma warning disable CS0067 // never raised: no load fails and no ad leaves the game here
-        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
         public event EventHandler<EventArgs> OnAdOpening;
         public event EventHandler<EventArgs> OnAdStarted;
         public event EventHandler<Reward> OnAdRewarded;
         public event EventHandler<EventArgs> OnAdClosed;
+        public event EventHandler<EventArgs> OnAdCompleted;
+#pragma warning disable CS0067 // never raised: no load fails and no ad leaves the game here
+        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
         public event EventHandler<EventArgs> OnAdLeavingApplication;
 #pragma warning restore CS0067
-        public event EventHandler<EventArgs> OnAdCompleted;
 
         /// <summary>
         /// The video is loaded on the next frame, which raises OnAdLoaded.
