@@ -40,18 +40,13 @@ namespace GooglePlayGames.BasicApi.Multiplayer
     }
 
     /// <summary>
-    /// A player in the room: "p1" is the one who waited, "p2" the one who joined.
+    /// The other player in the room.
     /// </summary>
     public class Participant
     {
-        internal Participant(string id)
+        internal Participant()
         {
-            ParticipantId = id;
-            DisplayName = id;
         }
-
-        public string ParticipantId { get; private set; }
-        public string DisplayName { get; private set; }
     }
 
     /// <summary>
@@ -227,7 +222,7 @@ namespace GooglePlayGames.BasicApi.Multiplayer
                 socket = client;
                 client.NoDelay = true;
                 stream = client.GetStream();
-                peer = new Participant(peerId);
+                peer = new Participant();
                 connected = true;
             }
             Engine.Post(() =>

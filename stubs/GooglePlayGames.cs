@@ -170,7 +170,7 @@ namespace GooglePlayGames
                 callback(SavedGameRequestStatus.AuthenticationError, null);
                 return;
             }
-            callback(SavedGameRequestStatus.Success, new SavedGameFile(filename, null));
+            callback(SavedGameRequestStatus.Success, new SavedGameFile(filename));
         }
 
         /// <summary>
@@ -198,22 +198,20 @@ namespace GooglePlayGames
             string filename = ((SavedGameFile)metadata).Filename;
             Directory.CreateDirectory(PlayGamesPlatform.SaveDir());
             File.WriteAllBytes(Path.Combine(PlayGamesPlatform.SaveDir(), filename), updatedBinaryData);
-            callback(SavedGameRequestStatus.Success, new SavedGameFile(filename, updateForMetadata.description));
+            callback(SavedGameRequestStatus.Success, new SavedGameFile(filename));
         }
     }
 
     /// <summary>
-    /// An open saved game: its name and the description of its last commit.
+    /// An open saved game: its name.
     /// </summary>
     internal class SavedGameFile : ISavedGameMetadata
     {
         internal readonly string Filename;
-        internal readonly string Description;
 
-        internal SavedGameFile(string filename, string description)
+        internal SavedGameFile(string filename)
         {
             Filename = filename;
-            Description = description;
         }
     }
 }
@@ -274,25 +272,20 @@ namespace GooglePlayGames.BasicApi.SavedGame
     }
 
     /// <summary>
-    /// What a commit changes besides the data: here only the description.
+    /// What a commit changes besides the data; the files keep none of it.
     /// </summary>
     public struct SavedGameMetadataUpdate
     {
-        internal string description;
-
         public struct Builder
         {
-            string description;
-
             public Builder WithUpdatedDescription(string description)
             {
-                this.description = description;
                 return this;
             }
 
             public SavedGameMetadataUpdate Build()
             {
-                return new SavedGameMetadataUpdate { description = description };
+                return new SavedGameMetadataUpdate();
             }
         }
     }

@@ -8,12 +8,11 @@ using UnityEngine.SocialPlatforms;
 namespace UnityEngine
 {
     /// <summary>
-    /// Keeps its parameters and the last state played; nothing is animated.
+    /// Keeps its parameters; nothing is animated.
     /// </summary>
     public sealed class Animator : Behaviour
     {
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-        string state = "";
 
         public float speed { get; set; } = 1f;
 
@@ -24,30 +23,6 @@ namespace UnityEngine
 
         public void Play(string stateName)
         {
-            state = stateName;
-        }
-
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
-        {
-            return new AnimatorStateInfo(state);
-        }
-    }
-
-    /// <summary>
-    /// The state an Animator last played.
-    /// </summary>
-    public struct AnimatorStateInfo
-    {
-        readonly string m_Name;
-
-        internal AnimatorStateInfo(string name)
-        {
-            m_Name = name;
-        }
-
-        public bool IsName(string name)
-        {
-            return m_Name == name;
         }
     }
 
@@ -111,14 +86,13 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// The view: orthographic, 5 units half-height, a portrait phone's aspect.
+    /// The view: orthographic, 5 units half-height.
     /// </summary>
     public sealed class Camera : Behaviour
     {
         static Camera fallback;
 
         public float orthographicSize { get; set; } = 5f;
-        public float aspect { get; set; } = (float)Screen.width / Screen.height;
 
         /// <summary>
         /// The first enabled camera tagged "MainCamera" in the scene, else a default one.

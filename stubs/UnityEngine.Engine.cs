@@ -745,12 +745,8 @@ namespace UnityEngine
         internal static float s_TimeScale = 1f;
 
         public static float deltaTime { get; internal set; }
-        public static float unscaledDeltaTime { get { return Engine.FrameTime; } }
-        public static float fixedDeltaTime { get { return Engine.FrameTime; } }
         public static float time { get { return (float)s_Time; } }
         public static float timeSinceLevelLoad { get { return (float)s_SinceLevel; } }
-        public static float unscaledTime { get { return (float)s_Unscaled; } }
-        public static float realtimeSinceStartup { get { return (float)s_Unscaled; } }
         public static int frameCount { get; internal set; }
 
         public static float timeScale
@@ -776,11 +772,6 @@ namespace UnityEngine.SceneManagement
         }
 
         public string name { get { return m_Name; } }
-
-        public bool IsValid()
-        {
-            return !string.IsNullOrEmpty(m_Name);
-        }
     }
 
     /// <summary>
