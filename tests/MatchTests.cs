@@ -135,11 +135,6 @@ public class MatchTests
         return opponent;
     }
 
-    static GameObject Named(string name)
-    {
-        return Engine.Objects.FirstOrDefault(obj => obj != null && obj.activeInHierarchy && obj.name == name);
-    }
-
     static Player1 Player()
     {
         return GameObject.Find("Player").GetComponent<Player1>();
@@ -189,10 +184,10 @@ public class MatchTests
             opponent.Type("key right down", "wait 0.2", "key right up", "click Shield", "click BlueBeam", "click SBullet");
             Transform other = GameObject.FindGameObjectWithTag("Player2").transform;
             Assert.True(Until(opponent, () => other.position.x < -1f
-                && Named("MShield(Clone)") != null && Named("MBBeam(Clone)") != null && Named("lightning(Clone)") != null));
+                && GameObject.Find("MShield(Clone)") != null && GameObject.Find("MBBeam(Clone)") != null && GameObject.Find("lightning(Clone)") != null));
             // The opponent stands at (x, -2.7), so its ship shows at (-x, 2.7) here.
             Assert.Equal(2.7f, other.position.y, 2);
-            Assert.Equal(Named("MShield(Clone)").transform.position.x, other.position.x, 2);
+            Assert.Equal(GameObject.Find("MShield(Clone)").transform.position.x, other.position.x, 2);
             // This ship's health shows on the opponent's bar there (h).
             string health = "Health2 = " + Player().health;
             Assert.True(Until(opponent, () => opponent.Show().Contains(health)));
@@ -209,14 +204,14 @@ public class MatchTests
             Assert.False(GameObject.Find("Shield").GetComponent<Button>().interactable);
             Assert.Equal("8", GameObject.Find("Shield").GetComponentInChildren<Text>().text);
             Assert.False(GameObject.Find("SendKamikaze").GetComponent<Button>().interactable);
-            Assert.Equal("20", GameObject.Find("SendKamikazeTimer").GetComponent<Text>().text);
+            Assert.Equal("20", Play.Text("SendKamikazeTimer"));
             Assert.True(Until(opponent, () => opponent.Show().Contains("kamiCopy1")));
 
             opponent.Type("click SendShip", "click SendKamikaze", "click SendBomber");
-            Assert.True(Until(opponent, () => Named("Copy1") != null && Named("kamiCopy2") != null && Named("BomberCopy3") != null));
-            ShipCopy ship = Named("Copy1").GetComponent<ShipCopy>();
-            GameObject kami = Named("kamiCopy2");
-            BomberCopy bomber = Named("BomberCopy3").GetComponent<BomberCopy>();
+            Assert.True(Until(opponent, () => GameObject.Find("Copy1") != null && GameObject.Find("kamiCopy2") != null && GameObject.Find("BomberCopy3") != null));
+            ShipCopy ship = GameObject.Find("Copy1").GetComponent<ShipCopy>();
+            GameObject kami = GameObject.Find("kamiCopy2");
+            BomberCopy bomber = GameObject.Find("BomberCopy3").GetComponent<BomberCopy>();
             Assert.Equal(new[] { 1, 5, 5, 10, 50, 20 }, new[] { ship.health, ship.beamDmg,
                 kami.GetComponent<KamiCopy>().health, kami.GetComponent<Dammage>().GetDammage(), bomber.health, bomber.bombdmg });
             // Their rams, beams and bombs cost this ship health or a life.
@@ -231,7 +226,7 @@ public class MatchTests
         {
             MultiGameController.lives = 0;
             Play.Run("wait 0.1");
-            Assert.True(Named("LosePanel") != null);
+            Assert.True(GameObject.Find("LosePanel") != null);
             Assert.Equal(0f, Time.timeScale);
             Assert.True(Until(opponent, () => opponent.Show().Contains("win: You Win")));
             // 5000 coins, saved (GameData's sixth field).
@@ -253,8 +248,8 @@ public class MatchTests
         using (Opponent opponent = StartMatch())
         {
             opponent.Type("quit");
-            Assert.True(Until(opponent, () => Named("DCPanel") != null));
-            Assert.Equal("Opponent Disconnected", Named("DC").GetComponent<Text>().text);
+            Assert.True(Until(opponent, () => GameObject.Find("DCPanel") != null));
+            Assert.Equal("Opponent Disconnected", Play.Text("DC"));
             Assert.True(opponent.Ended);
             Play.Run("click Main Menu", "wait 0.5");
             Assert.Equal("MainMenu", Engine.ActiveScene);
@@ -339,14 +334,14 @@ public class MatchTests
     {
         OpenRoom();
         Receive("shoot:flare:1:-2:30:5:0.8:7", "shoot:bullet:0:-2:0:10:0.7:3", "shoot:BBeam:0:0:0:0:0.7:9");
-        GameObject mine = Named("MMine(Clone)");
+        GameObject mine = GameObject.Find("MMine(Clone)");
         Assert.Equal(210f, mine.transform.eulerAngles.z, 1);
         Assert.Equal(-1f, mine.transform.position.x, 1);
         Assert.Equal(5f, mine.GetComponent<MultiShoot>().speed);
         Assert.Equal(0.8f, mine.GetComponent<MultiShoot>().fireTime);
         Assert.Equal(7, mine.GetComponent<Dammage>().GetDammage());
-        Assert.Equal(3, Named("MBullet(Clone)").GetComponent<Dammage>().GetDammage());
-        Assert.Null(Named("MBBeam(Clone)"));
+        Assert.Equal(3, GameObject.Find("MBullet(Clone)").GetComponent<Dammage>().GetDammage());
+        Assert.Null(GameObject.Find("MBBeam(Clone)"));
         Assert.DoesNotContain(Engine.Objects, obj => obj != null && obj.GetComponent<Shoot>() != null && obj.name.StartsWith("M"));
     }
 
@@ -355,18 +350,18 @@ public class MatchTests
     {
         OpenRoom();
         Receive("SH:FShield:0:-2.7:30:10", "BB:0:-0.2:2:200", "e:True");
-        Assert.Equal(30, Named("MFShield(Clone)").GetComponent<MultiShield>().shieldP);
-        Assert.Equal(200, Named("MBBeam(Clone)").GetComponent<Dammage>().GetDammage());
-        Assert.NotNull(Named("explosion(Clone)"));
+        Assert.Equal(30, GameObject.Find("MFShield(Clone)").GetComponent<MultiShield>().shieldP);
+        Assert.Equal(200, GameObject.Find("MBBeam(Clone)").GetComponent<Dammage>().GetDammage());
+        Assert.NotNull(GameObject.Find("explosion(Clone)"));
         Receive("DS:FShield:10");
-        Assert.NotNull(Named("MFShield(Clone)"));
+        Assert.NotNull(GameObject.Find("MFShield(Clone)"));
         Receive("DS:FShield:0");
         Play.Run("wait 0.1");
-        Assert.Null(Named("MFShield(Clone)"));
+        Assert.Null(GameObject.Find("MFShield(Clone)"));
 
         long coins = Save.Instance.coins;
         Receive("win:True", "win:True");
-        Assert.NotNull(Named("WinPanel"));
+        Assert.NotNull(GameObject.Find("WinPanel"));
         Assert.Equal(coins + 5000, Save.Instance.coins);
     }
 }

@@ -9,11 +9,6 @@ using Xunit;
 /// </summary>
 public class MenuTests
 {
-    static string Text(string name)
-    {
-        return GameObject.Find(name).GetComponent<Text>().text;
-    }
-
     /// <summary>
     /// A menu button's label, on its first child.
     /// </summary>
@@ -56,7 +51,7 @@ public class MenuTests
         string dir = Play.Start(signedOut: true);
         Play.Run("click " + button);
         Assert.Equal("MainMenu", Engine.ActiveScene);
-        Assert.Equal("Log In First !", Text("Error"));
+        Assert.Equal("Log In First !", Play.Text("Error"));
         Animator popUp = GameObject.Find("PopUp").GetComponent<Animator>();
         Assert.Equal(1, popUp.GetInteger("PopUp"));
         Play.Run("wait 1.9");
@@ -102,9 +97,9 @@ public class MenuTests
         Play.Start(dir);
         Assert.Equal("Jouer", Label("Play"));
         Play.Run("click Store", "wait 0.5");
-        Assert.Equal("Dommage", Text("Damage"));
-        Assert.Equal("Bouclier&Santé", Text("Shield&Health"));
-        Assert.Equal("Meilleur score", Text("hs"));
+        Assert.Equal("Dommage", Play.Text("Damage"));
+        Assert.Equal("Bouclier&Santé", Play.Text("Shield&Health"));
+        Assert.Equal("Meilleur score", Play.Text("hs"));
         Assert.Equal("Menu principal", Label("Main Menu"));
         Play.Run("click DamageUp0");
         Assert.Equal("Oui", Label("Yes"));
@@ -120,7 +115,7 @@ public class MenuTests
         Assert.Equal("\uFE90\uFECC\uFEDF", Label("Play"));
         Play.Run("click Language", "click English", "wait 0.5");
         Assert.Equal("Play", Label("Play"));
-        Assert.StartsWith("You are in a mission", Text("Story"));
+        Assert.StartsWith("You are in a mission", Play.Text("Story"));
     }
 
     [Fact]
@@ -164,20 +159,20 @@ public class MenuTests
     {
         string dir = Play.Start();
         Play.Run("scene Test", "wait 0.5");
-        Assert.Equal("authenticate", Text("Error"));
+        Assert.Equal("authenticate", Play.Text("Error"));
         Play.Run("click SaveFile", "click LoadFile");
-        string saved = Text("Text");
+        string saved = Play.Text("Text");
         Assert.StartsWith("True|False|False|False|3|1500|20000|True|", saved);
-        Assert.Equal(saved, Text("Text1"));
+        Assert.Equal(saved, Play.Text("Text1"));
 
         Play.Run("click Save", "wait 0.5");
-        Assert.Equal("update Success", Text("Error"));
+        Assert.Equal("update Success", Play.Text("Error"));
         Assert.Equal(saved, File.ReadAllText(Path.Combine(dir, "Save")));
         GameObject.Find("Test").GetComponent<Test>().coins = 7;
         Play.Run("click SaveFile", "click LoadFile");
-        Assert.Contains("|7|", Text("Text1"));
+        Assert.Contains("|7|", Play.Text("Text1"));
         Play.Run("click Load", "wait 0.5");
-        Assert.Equal("save Read Success", Text("Error"));
-        Assert.Equal(saved, Text("Text1"));
+        Assert.Equal("save Read Success", Play.Text("Error"));
+        Assert.Equal(saved, Play.Text("Text1"));
     }
 }

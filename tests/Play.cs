@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -34,6 +35,14 @@ public static class Play
         Host.Start();
         Run("wait 1");
         return saveDir;
+    }
+
+    /// <summary>
+    /// The text of the active label of that name.
+    /// </summary>
+    public static string Text(string name)
+    {
+        return GameObject.Find(name).GetComponent<Text>().text;
     }
 
     /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
@@ -79,7 +78,7 @@ public class SaveTests
         {
             Play.Run("click " + button, "wait 0.1");
             Assert.Equal("MainMenu", Engine.ActiveScene);
-            Assert.Equal("Log In First !", GameObject.Find("Error").GetComponent<Text>().text);
+            Assert.Equal("Log In First !", Play.Text("Error"));
         }
         // Picking a language saves, which signed out only tries sign-in again.
         Play.Run("click Language", "click French", "wait 0.5");
@@ -111,7 +110,7 @@ public class SaveTests
         Play.Run("net off", "wait 0.5");
         Assert.NotNull(Panel);
         Assert.Equal(0f, Time.timeScale);
-        Assert.Equal("Lost Connection... Check Your Internet", GameObject.Find("Lc").GetComponent<Text>().text);
+        Assert.Equal("Lost Connection... Check Your Internet", Play.Text("Lc"));
 
         Play.Run("click Retry", "wait 0.5");
         Assert.NotNull(Panel);

@@ -23,11 +23,6 @@ public class StoreTests
         return dir;
     }
 
-    static string Text(string name)
-    {
-        return GameObject.Find(name).GetComponent<Text>().text;
-    }
-
     static float Level(string panel, int i)
     {
         return GameObject.Find(panel + "Slider" + i).GetComponent<Slider>().value;
@@ -89,15 +84,15 @@ public class StoreTests
     {
         OpenStore(100000);
         Assert.Equal(before, Level(panel, i));
-        Assert.Equal(price.ToString(), Text(panel + "Cost" + i));
+        Assert.Equal(price.ToString(), Play.Text(panel + "Cost" + i));
         Play.Run("click " + panel + "Up" + i, "wait 0.2");
         Assert.Equal(after, Level(panel, i));
         Assert.Equal(100000 - price, Save.Instance.coins);
         Assert.Equal(price + price / 2, Price(panel, i));
-        Assert.Equal(Math.Abs(after).ToString(), Text(panel + "Level" + i));
-        Assert.Equal((price + price / 2).ToString(), Text(panel + "Cost" + i));
+        Assert.Equal(Math.Abs(after).ToString(), Play.Text(panel + "Level" + i));
+        Assert.Equal((price + price / 2).ToString(), Play.Text(panel + "Cost" + i));
         Assert.Equal(new[] { after, price + price / 2 }, Saved(panel, i));
-        Assert.Equal((100000 - price).ToString(), Text("Coins"));
+        Assert.Equal((100000 - price).ToString(), Play.Text("Coins"));
     }
 
     [Fact]
@@ -138,7 +133,7 @@ public class StoreTests
         Play.Run("click ExtraLife", "click ExtraLife");
         Assert.Equal(hearts + 2, Save.Instance.hearts);
         Assert.Equal(coins - 2 * StorePanels.HeartPrice, Save.Instance.coins);
-        Assert.Equal((hearts + 2).ToString(), Text("Hearts"));
+        Assert.Equal((hearts + 2).ToString(), Play.Text("Hearts"));
     }
 
     [Fact]
@@ -235,7 +230,7 @@ public class StoreTests
         Assert.Equal(1000 - 812, Save.Instance.coins);
         Assert.Equal(new[] { 5, 505 }, Saved("Damage", 0));
         Assert.False(GameObject.Find("DamageUp0").GetComponent<Button>().interactable);
-        Assert.Equal("-1", Text("DamageCost0"));
+        Assert.Equal("-1", Play.Text("DamageCost0"));
         Assert.StartsWith("error", Play.Run("click DamageUp0"));
         Assert.Equal(188, Save.Instance.coins);
     }
@@ -251,7 +246,7 @@ public class StoreTests
             Play.Run("click CooldownUp2");
         Play.Run("wait 0.2");
         Assert.Equal(-50, Save.Instance.abilitiesTR[2]);
-        Assert.Equal("50", Text("CooldownLevel2"));
+        Assert.Equal("50", Play.Text("CooldownLevel2"));
         Assert.False(GameObject.Find("CooldownUp2").GetComponent<Button>().interactable);
     }
 
