@@ -329,9 +329,9 @@ public static class LevelPrefabs
 
     /// <summary>
     /// The player's ship (named and tagged Player) carrying T (PlayerScript or Player1): the Ship
-    /// sprite with the gun lights, the cannon guides and the ability visuals on it (the respawn blink
-    /// switches the ship's other children, shields, hits and lightning, off and on again), its sounds
-    /// and its health slider on the canvas.
+    /// sprite, the gun lights, the cannon guides and the ability visuals (the respawn blink hides the
+    /// shown ones, with shields, hits and lightning, and shows them again), its sounds and its health
+    /// slider on the canvas.
     /// </summary>
     public static T Ship<T>(GameObject canvas) where T : MonoBehaviour
     {
@@ -344,9 +344,9 @@ public static class LevelPrefabs
         Sprite(body);
         Build.Set(player, "ship", body);
         foreach (string bullet in new[] { "bullet2", "bullet3", "bullet4" })
-            Build.Set(player, bullet, Part(bullet, body, false));
+            Build.Set(player, bullet, Part(bullet, ship, false));
         for (int i = 0; i < Parts.Length; i++)
-            Build.Set(player, Parts[i], Part(Parts[i], body, i == 0));
+            Build.Set(player, Parts[i], Part(Parts[i], ship, i == 0));
         Build.Set(player, "explosion", new AudioClip());
         Build.Set(player, "respawn", new AudioClip());
         Build.Set(player, "engine", new AudioClip());

@@ -122,12 +122,12 @@ public class AdMob : MonoBehaviour
         if (Chartboost.hasRewardedVideo(CBLocation.HomeScreen))
         {
             Chartboost.showRewardedVideo(CBLocation.HomeScreen);
-        }
 
-        // The extra life panel is removed even when no rewarded video was ready to show.
-        if (GameObject.Find("Extra Life Panel(Clone)"))
-        {
-            Destroy(GameObject.Find("Extra Life Panel(Clone)"));
+            // The extra life panel is removed once a rewarded video shows; with none ready it stays.
+            if (GameObject.Find("Extra Life Panel(Clone)"))
+            {
+                Destroy(GameObject.Find("Extra Life Panel(Clone)"));
+            }
         }
     }
 
@@ -167,6 +167,23 @@ public class AdMob : MonoBehaviour
     private void Awake()
     {
         StartCoroutine(StartAds());
+    }
+    //the video and Chartboost outlive this scene's AdMob, so its handlers go with it
+    private void OnDestroy()
+    {
+        if (rewardBasedVideo != null)
+        {
+            rewardBasedVideo.OnAdLoaded -= HandleRewardBasedVideoLoaded;
+            rewardBasedVideo.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
+            rewardBasedVideo.OnAdOpening -= HandleRewardBasedVideoOpened;
+            rewardBasedVideo.OnAdStarted -= HandleRewardBasedVideoStarted;
+            rewardBasedVideo.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+            rewardBasedVideo.OnAdClosed -= HandleRewardBasedVideoClosed;
+            rewardBasedVideo.OnAdLeavingApplication -= HandleRewardBasedVideoLeftApplication;
+            rewardBasedVideo.OnAdCompleted -= HandleRewardedVideoCompleted;
+        }
+        Chartboost.didCompleteRewardedVideo -= HandleChartboostReward;
+        Chartboost.didDisplayInterstitial -= HandleChartboostInterstitial;
     }
     //requestes an interstitial or regular ad for the player
     public void RequestRegularAD()
@@ -269,8 +286,7 @@ public class AdMob : MonoBehaviour
     //request raward video 
     public void RequestRewardedVideo()
     {
-        // The rewarded video uses this fixed id here, not the rvID field.
-        string adUnitId = "YOUR_REWARDED_AD_UNIT_ID";
+        string adUnitId = rvID;
         //init the reward video
         this.rewardBasedVideo.LoadAd(new AdRequest.Builder().Build(), adUnitId);
         Debug.Log("Requested Rewarded Video");
@@ -412,14 +428,13 @@ public class AdMob : MonoBehaviour
     //on the close of the reward ad
     public void HandleRewardBasedVideoClosed(object sender, EventArgs args)
     {
-        //the handlers of the AdMobs of earlier scenes stay on the shared video, so only the live one pays
-        if (this == null) return;
-        //assings the player the reward
-        Save.Instance.coins += 500;
     }
 
+    //when the reward ad was watched to the end
     public void HandleRewardBasedVideoRewarded(object sender, Reward args)
     {
+        //assings the player the reward
+        Save.Instance.coins += 500;
     }
     //when the player leavesrewared ad
     public void HandleRewardBasedVideoLeftApplication(object sender, EventArgs args)

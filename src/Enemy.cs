@@ -34,8 +34,7 @@ public class Enemy : MonoBehaviour
             Destroy(gameObject);
             if (GamePlayController.Scores - 30L >= 0L)
             {
-                Instantiate(minusTt, GameObject.Find("Player").gameObject.transform);
-                minusTt.Play();
+                Instantiate(minusTt, GameObject.Find("Player").gameObject.transform).Play();
                 GamePlayController.Scores -= 30L;
             }
         }
@@ -126,8 +125,7 @@ public class Enemy : MonoBehaviour
         Instantiate(shipExp, transform.position, transform.rotation);
         // Real-time wait, so a paused game does not hold up the score and coin reward.
         yield return new WaitForSecondsRealtime(0.2f);
-        Instantiate(plusOH, new Vector3(GameObject.Find("Player").gameObject.transform.position.x, GameObject.Find("Player").gameObject.transform.position.y), Quaternion.identity, GameObject.Find("Player").gameObject.transform);
-        plusOH.Play();
+        Instantiate(plusOH, new Vector3(GameObject.Find("Player").gameObject.transform.position.x, GameObject.Find("Player").gameObject.transform.position.y), Quaternion.identity, GameObject.Find("Player").gameObject.transform).Play();
         GamePlayController.Scores += 100L;
         if (Save.Instance.quadraCoin)
         {

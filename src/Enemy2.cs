@@ -43,8 +43,7 @@ public class Enemy2 : MonoBehaviour
             if (GamePlayController.Scores > 0)
             {
                 //particle system for removing score point from player
-                Instantiate(minusTt, new Vector3(GameObject.Find("Player").gameObject.transform.position.x, GameObject.Find("Player").gameObject.transform.position.y), Quaternion.identity, GameObject.Find("Player").gameObject.transform);
-                minusTt.Play();
+                Instantiate(minusTt, new Vector3(GameObject.Find("Player").gameObject.transform.position.x, GameObject.Find("Player").gameObject.transform.position.y), Quaternion.identity, GameObject.Find("Player").gameObject.transform).Play();
                 GamePlayController.Scores -= 30;
             }
         }

@@ -347,64 +347,65 @@ public class GamePlayController : MonoBehaviour
         // The abilitiesTR indices do not follow the button numbers: index 0 feeds button2, 1 feeds
         // button8, 2 feeds button1, 3 feeds button3, 4 feeds button6, 5 feeds button4, 6 feeds
         // button5, 7 feeds button7, 8 feeds button9 and 9 feeds button10. Keep this mapping in
-        // step with whatever writes abilitiesTR.
+        // step with whatever writes abilitiesTR. Cooldowns are stored negative, so one never
+        // written (0) gets the store's starting -300.
         if (Save.Instance.abilitiesTR[0] != 0){
             button2Time = Save.Instance.abilitiesTR[0];
         }else{
-            button2Time = 300;
+            button2Time = -300;
         }
 
         if (Save.Instance.abilitiesTR[1] != 0){
             button8Time = Save.Instance.abilitiesTR[1];
         }else{
-            button8Time = 300;
+            button8Time = -300;
         }
 
         if (Save.Instance.abilitiesTR[2] != 0){
             button1Time = Save.Instance.abilitiesTR[2];
         }else{
-            button1Time = 300;
+            button1Time = -300;
         }
 
         if (Save.Instance.abilitiesTR[3] != 0){
             button3Time = Save.Instance.abilitiesTR[3];
         }else{
-            button3Time = 300;
+            button3Time = -300;
         }
 
         if (Save.Instance.abilitiesTR[4] != 0){
             button6Time = Save.Instance.abilitiesTR[4];
         }else{
-            button6Time = 300;
+            button6Time = -300;
         }
 
         if (Save.Instance.abilitiesTR[5] != 0){
             button4Time = Save.Instance.abilitiesTR[5];
         }else{
-            button4Time = 300;
+            button4Time = -300;
         }
 
         if (Save.Instance.abilitiesTR[6] != 0){
             button5Time = Save.Instance.abilitiesTR[6];
         }else{
-            button5Time = 300;
+            button5Time = -300;
         }
 
         if (Save.Instance.abilitiesTR[7] != 0){
             button7Time = Save.Instance.abilitiesTR[7];
         }else{
-            button7Time = 300;
+            button7Time = -300;
         }
 
         if (Save.Instance.abilitiesTR[8] != 0){
             button9Time = Save.Instance.abilitiesTR[8];
         }else{
-            button9Time = 300;
+            button9Time = -300;
         }
         if (Save.Instance.abilitiesTR[9] != 0){
             button10Time = Save.Instance.abilitiesTR[9];
         }else{
-            button10Time = 300;
+            button10Time = -300;
         }
     }
 

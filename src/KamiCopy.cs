@@ -27,10 +27,10 @@ public class KamiCopy : MonoBehaviour
     {
         // Every frame, it moves toward the fixed target at the inspector speed.
         transform.position = Vector2.MoveTowards(new Vector2(transform.position.x, transform.position.y), new Vector2(position.x, position.y), speed * Time.deltaTime);
-       // While dead stays true, a new explosion coroutine starts every frame until Destroy takes
-       // effect.
+       // The flag is cleared as the explosion starts, so it starts once.
        if(dead)
         {
+            dead = false;
             Explode();
         }
     }

@@ -65,8 +65,7 @@ public class Kamikazi : MonoBehaviour
         yield return new WaitForSeconds(0.2f);
         // The reward effect is parented to the object named "Player", found by name rather than by
         // tag.
-        Instantiate(plusOH, new Vector3(GameObject.Find("Player").gameObject.transform.position.x, GameObject.Find("Player").gameObject.transform.position.y), Quaternion.identity,GameObject.Find("Player").gameObject.transform);
-        plusOH.Play();
+        Instantiate(plusOH, new Vector3(GameObject.Find("Player").gameObject.transform.position.x, GameObject.Find("Player").gameObject.transform.position.y), Quaternion.identity,GameObject.Find("Player").gameObject.transform).Play();
         GamePlayController.Scores += 100;
 
         // Quadruple coins wins over double when both are on: 40, 20 or 10 coins.

@@ -175,7 +175,7 @@ public class Languages : MonoBehaviour
         "Repetición", //5 - Spanish
         "ripetere", //6 - Italian
         "переигровка", //7 - Russian
-        "Repetición", //8 - Portuguese
+        "Repetição", //8 - Portuguese
         "फिर से खेलना", //9 - Hindi
         "Tekrar", //10 - Turkish
         "重播", //11 - Chinese
@@ -191,7 +191,7 @@ public class Languages : MonoBehaviour
         "menú principal", //5 - Spanish
         "Menu principale", //6 - Italian
         "Главное меню", //7 - Russian
-        "Repetição", //8 - Portuguese
+        "Menu principal", //8 - Portuguese
         "मुख्य मेनू", //9 - Hindi
         "Ana menü", //10 - Turkish
         "主菜单", //11 - Chinese
@@ -381,7 +381,7 @@ public class Languages : MonoBehaviour
         "Share", //0 - English
         "Partager", //1 - French
         "共有する", //2 - Japanese
-        "Aktie", //3 - Dutch
+        "Delen", //3 - Dutch
         "몫", //4 - Korean
         "compartir", //5 - Spanish
         "Condividere", //6 - Italian
@@ -397,7 +397,7 @@ public class Languages : MonoBehaviour
         "Invite", //0 - English
         "Inviter", //1 - French
         "招待する", //2 - Japanese
-        "Einladen", //3 - Dutch
+        "Uitnodigen", //3 - Dutch
         "초대", //4 - Korean
         "Invitación", //5 - Spanish
         "Invitare", //6 - Italian
@@ -413,7 +413,7 @@ public class Languages : MonoBehaviour
         "You Don't Have Enough Extra Lives", //0 - English
         "Vous n'avez pas assez de vies supplémentaires", //1 - French
         "余計な余命がない", //2 - Japanese
-        "Sie haben nicht genug zusätzliche Leben", //3 - Dutch
+        "Je hebt niet genoeg extra levens", //3 - Dutch
         "당신은 충분한 여분의 삶을 누리지 못한다.", //4 - Korean
         "No tienes suficientes vidas extra", //5 - Spanish
         "Non hai abbastanza vite extra", //6 - Italian
@@ -429,7 +429,7 @@ public class Languages : MonoBehaviour
         "Quick Match", //0 - English
         "Match rapide", //1 - French
         "クイックマッチ", //2 - Japanese
-        "Schnelles Spiel", //3 - Dutch
+        "Snel spel", //3 - Dutch
         "빠른 게임", //4 - Korean
         "Juego rápido", //5 - Spanish
         "Partita rapida", //6 - Italian
@@ -445,7 +445,7 @@ public class Languages : MonoBehaviour
         "You need More Coins", //0 - English
         "Vous avez besoin de plus de pièces", //1 - French
         "もっとコインが必要です", //2 - Japanese
-        "Du brauchst mehr Münzen", //3 - Dutch
+        "Je hebt meer munten nodig", //3 - Dutch
         "더 많은 동전이 필요합니다.", //4 - Korean
         "Necesitas más monedas", //5 - Spanish
         "Hai bisogno di più monete", //6 - Italian
@@ -465,14 +465,14 @@ public class Languages : MonoBehaviour
         "You are in a mission,to save the earth from the invaders after it was taken away by alien's space ships, try to defeat all the bosses to unlock your special abitlities and save the world.That's if you can of course.note: you will find everything you need in the store, use it wisely.", //0 - English
         "Vous êtes dans une mission, sauver la terre des envahisseurs après son enlèvement par les vaisseaux spatiaux extraterrestres, essayer de vaincre tous les patrons pour déverrouiller vos capacités spéciales et sauver le monde. C'est si vous pouvez bien sûr. remarque: vous trouverez tout ce dont vous avez besoin dans le magasin, utilisez-le judicieusement.", //1 - French
         "あなたは使命を負っています、\nそれがエイリアンの宇宙船によって奪われた後に侵略者から地球を救うために、\n あなたの特別な能力のロックを解除して世界を救うためにすべてのボスを倒すようにしてください。\nもちろんできます。\n 注：あなたはあなたがあなたが必要とするすべてを店で見つけるでしょう、`\nそれを賢く使います。", //2 - Japanese
-        "Sie sind in einer Mission, um die Erde vor den Eindringlingen zu retten, nachdem sie von den Raumschiffen der Außerirdischen weggerissen wurden. Versuchen Sie, alle Bosse zu besiegen, um Ihre besonderen Fähigkeiten freizuschalten und die Welt zu retten. Das ist, wenn Sie natürlich können. Hinweis: Sie werden alles finden, was Sie im Geschäft benötigen.", //3 - Dutch
+        "Je bent op een missie om de aarde te redden van de indringers nadat ze is ingenomen door de ruimteschepen van de aliens. Probeer alle bazen te verslaan om je speciale vaardigheden te ontgrendelen en de wereld te redden. Als het je lukt natuurlijk. Opmerking: je vindt alles wat je nodig hebt in de winkel, gebruik het verstandig.", //3 - Dutch
         "당신은 임무를 밟고 있습니다. 침략자들이 우주선에 의해 제거 된 후에 침략자들로부터 지구를 구하고, 모든 보스들을 물리 치고, 당신의 특별한 abitlities를 풀고 세상을 구하기 위해 노력하고 있습니다. 물론 그럴 수 있습니다. 참고 : 매장에서 필요한 모든 것을 찾을 수 있습니다. 현명하게 사용하십시오.", //4 - Korean
         "Estás en una misión, para salvar la tierra de los invasores después de que las naves espaciales de los extraterrestres se la llevaran, intenta derrotar a todos los jefes para desbloquear tus capacidades especiales y salvar al mundo. Eso si puedes por supuesto. nota: encontrarás todo lo que necesitas en la tienda, úsalo sabiamente.", //5 - Spanish
         "Sei in missione, per salvare la terra dagli invasori dopo che è stata portata via dalle astronavi aliene, prova a sconfiggere tutti i boss per sbloccare le tue speciali abilità e salvare il mondo. Questo se puoi, naturalmente. nota: troverai tutto ciò di cui hai bisogno nel negozio, usalo saggiamente.", //6 - Italian
         "Вы находитесь в миссии, чтобы спасти Землю от захватчиков после того, как она была захвачена космическими кораблями пришельцев, попытаться победить всех боссов, чтобы разблокировать ваши особые способности и спасти мир. Это если ты можешь конечно. Примечание: в магазине вы найдете все необходимое, используйте его с умом.", //7 - Russian
         "Você está em uma missão, para salvar a terra dos invasores depois que ela foi levada pelas naves espaciais alienígenas, tentar derrotar todos os chefes para desbloquear suas habilidades especiais e salvar o mundo. Isso é, se você puder, é claro. nota: você encontrará tudo o que precisa na loja, use-o com sabedoria.", //8 - Portuguese
         "आप एक मिशन में हैं, आक्रमणकारियों के अंतरिक्ष जहाजों द्वारा दूर ले जाने के बाद पृथ्वी को आक्रमणकारियों से बचाने के लिए, अपने विशेष अभिजात्य को अनलॉक करने और दुनिया को बचाने के लिए सभी मालिकों को हराने की कोशिश करें। यदि आप निश्चित रूप से कर सकते हैं। नोट: आपको स्टोर में अपनी जरूरत की सभी चीजें मिलेंगी, इसका इस्तेमाल समझदारी से करें।", //9 - Hindi
-        "stilacılardan kurtarmak, özel yeteneklerinizi ortaya çıkarmak ve dünyayı kurtarmak için tüm patronları alt etmeye çalışın. Tabii ki yapabilirsen. not: mağazada ihtiyacınız olan her şeyi bulacaksınız, akıllıca kullanın.", //10 - Turkish
+        "Bir görevdesiniz, uzaylıların uzay gemilerinin ele geçirdiği dünyayı istilacılardan kurtarmak, özel yeteneklerinizi ortaya çıkarmak ve dünyayı kurtarmak için tüm patronları alt etmeye çalışın. Tabii ki yapabilirsen. not: mağazada ihtiyacınız olan her şeyi bulacaksınız, akıllıca kullanın.", //10 - Turkish
         "你正在執行任務，\n在被外星人的太空船帶走後，\n將地球從入侵者手中拯救出來，\n試圖擊敗所有的老闆來解鎖你的特殊天賦並拯救世界。\n如果你當然可以。\n注意：您將在商店中找到所需的一切，\n明智地使用它。", //11 - Chinese
         "أنت في مهمة ، لإنقاذ الأرض من الغزاة بعد أن أخذتها السفن الفضائية الغريبة ، في محاولة لهزيمة جميع الزعماء لفتح قدراتك الخاصة وإنقاذ العالم. هذا إذا كنت تستطيع بالطبع. ملاحظة: ستجد كل ما تحتاجه في المتجر ، استخدمه بحكمة." //12 - Arabic
     };
@@ -481,7 +481,7 @@ public class Languages : MonoBehaviour
         "Lost Connection... Check Your Internet", //0 - English
         "Connexion perdue ... Vérifiez votre Internet", //1 - French
         "接続が切れました...インターネットを確認してください", //2 - Japanese
-        "Verbindung verloren ... Überprüfen Sie Ihr Internet", //3 - Dutch
+        "Verbinding verbroken ... Controleer je internet", //3 - Dutch
         "연결이 끊어졌습니다 ... 인터넷 확인", //4 - Korean
         "Conexión perdida ... Compruebe su Internet", //5 - Spanish
         "Connessione persa ... Controlla la tua connessione Internet", //6 - Italian
@@ -497,7 +497,7 @@ public class Languages : MonoBehaviour
         "Opponent Disconnected", //0 - English
         "Adversaire déconnecté", //1 - French
         "相手が切断されました", //2 - Japanese
-        "Gegner getrennt", //3 - Dutch
+        "Tegenstander heeft de verbinding verbroken", //3 - Dutch
         "상대방 연결 끊김", //4 - Korean
         "Oponente desconectado", //5 - Spanish
         "Disconnessione dell'avversario", //6 - Italian
@@ -513,7 +513,7 @@ public class Languages : MonoBehaviour
         "You Win", //0 - English
         "Vous avez gagné", //1 - French
         "あなたは勝ちます", //2 - Japanese
-        "Du gewinnst", //3 - Dutch
+        "Je wint", //3 - Dutch
         "네가 이겼다", //4 - Korean
         "Tú ganas", //5 - Spanish
         "Hai vinto", //6 - Italian
@@ -529,7 +529,7 @@ public class Languages : MonoBehaviour
         "you lose", //0 - English
         "tu as perdu", //1 - French
         "あなたが負ける", //2 - Japanese
-        "du verlierst", //3 - Dutch
+        "je verliest", //3 - Dutch
         "너 잃어.", //4 - Korean
         "tú pierdes", //5 - Spanish
         "hai perso", //6 - Italian

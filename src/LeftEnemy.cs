@@ -109,8 +109,7 @@ public class LeftEnemy : MonoBehaviour
     {
         Instantiate(shipExp, transform.position, transform.rotation);
         yield return new WaitForSeconds(0.2f);
-        Instantiate(plusOH, new Vector3(GameObject.Find("Player").gameObject.transform.position.x, GameObject.Find("Player").gameObject.transform.position.y), Quaternion.identity, GameObject.Find("Player").gameObject.transform);
-        plusOH.Play();
+        Instantiate(plusOH, new Vector3(GameObject.Find("Player").gameObject.transform.position.x, GameObject.Find("Player").gameObject.transform.position.y), Quaternion.identity, GameObject.Find("Player").gameObject.transform).Play();
         GamePlayController.Scores += 100L;
 
         if (Save.Instance.quadraCoin)
@@ -134,8 +133,6 @@ public class LeftEnemy : MonoBehaviour
     public void SetEnemy()
     {
         GetComponentInChildren<RandomShip>().RandomSprite();
-        // GetComponentInParent<Transform> can return this object's own transform, and in that case
-        // the position does not change.
-        transform.position = GetComponentInParent<Transform>().position;
+        transform.position = transform.parent.position;
     }
 }

@@ -554,7 +554,7 @@ public class MultiGameController : MonoBehaviour
     }
     /// <summary>
     /// Each press uses up one of the allowed presses. For example, with mSpawn[0] = 3, the text
-    /// goes 2, 1, 0. The third press reloads the count to 3 and starts the cooldown.
+    /// goes 2, 1. The third press reloads the count and its text to 3 and starts the cooldown.
     /// </summary>
     public void MButton1Timer() //not really needed since there is an timer for the spawn rate so the players can not spam them but it doubles it so its harder to sprm them
     {
@@ -565,6 +565,7 @@ public class MultiGameController : MonoBehaviour
         if (mb1 <= 0) //and when it reaches 0 the cooldown happens
         {
             mb1 = Save.Instance.mSpawn[0];
+            t1.text = mb1.ToString();
             StartCoroutine(TimeResetMButton1());
         }
     }
@@ -596,6 +597,7 @@ public class MultiGameController : MonoBehaviour
         if (mb2 <= 0)
         {
             mb2 = Save.Instance.mSpawn[1];
+            t2.text = mb2.ToString();
             StartCoroutine(TimeResetMButton2());
         }
     }
@@ -627,6 +629,7 @@ public class MultiGameController : MonoBehaviour
         if (mb3 <= 0)
         {
             mb3 = Save.Instance.mSpawn[2];
+            t3.text = mb3.ToString();
             StartCoroutine(TimeResetMButton3());
         }
     }

@@ -25,9 +25,8 @@ public class MultiShield : MonoBehaviour
             // Destroy is deferred to the end of the frame, so transform is still readable for the
             // explosion spawns that follow.
             Destroy(gameObject);
-            // Both break explosions use +0.6, so they appear at the same point above center.
             Instantiate(exp,new Vector3(transform.position.x,transform.position.y+0.6f),Quaternion.identity);
-            Instantiate(exp,new Vector3(transform.position.x,transform.position.y+0.6f),Quaternion.identity);
+            Instantiate(exp,new Vector3(transform.position.x,transform.position.y-0.6f),Quaternion.identity);
         }
     }
     void OnTriggerEnter2D(Collider2D collision)

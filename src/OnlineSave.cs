@@ -309,9 +309,7 @@ class GameData1
         gameData2.ads = Convert.ToBoolean(data[plus]);
         plus++;
 
-        // ToInt16 limits hearts to the range -32768..32767; larger saved values throw
-        // OverflowException, although coins and highScore use ToInt32.
-        gameData2.hearts = Convert.ToInt16(data[plus]);
+        gameData2.hearts = Convert.ToInt32(data[plus]);
         plus++;
         
         gameData2.coins = Convert.ToInt32(data[plus]);
@@ -330,7 +328,7 @@ class GameData1
 
         for (int i = 0; i < abilitiesTR.Length; i++)
         {
-            gameData2.abilitiesTR[i] = Convert.ToInt16(data[plus]);
+            gameData2.abilitiesTR[i] = Convert.ToInt32(data[plus]);
             plus++;
         }
 
@@ -342,13 +340,13 @@ class GameData1
 
         for (int i = 0; i < abilitiesDammage.Length; i++)
         {
-            gameData2.abilitiesDammage[i] = Convert.ToInt16(data[plus]);
+            gameData2.abilitiesDammage[i] = Convert.ToInt32(data[plus]);
             plus++;
         }
 
         for (int i = 0; i < shieldPower.Length; i++)
         {
-            gameData2.shieldPower[i] = Convert.ToInt16(data[plus]);
+            gameData2.shieldPower[i] = Convert.ToInt32(data[plus]);
             plus++;
         }
 
@@ -360,14 +358,14 @@ class GameData1
 
         for (int i = 0; i < slotAbility.Length; i++)
         {
-            gameData2.slotAbility[i] = Convert.ToInt16(data[plus]);
+            gameData2.slotAbility[i] = Convert.ToInt32(data[plus]);
             plus++;
         }
 
-        gameData2.health = Convert.ToInt16(data[plus]);
+        gameData2.health = Convert.ToInt32(data[plus]);
         plus++;
 
-        gameData2.repair = Convert.ToInt16(data[plus]);
+        gameData2.repair = Convert.ToInt32(data[plus]);
 
         return gameData2;
     }
@@ -550,15 +548,38 @@ public class Test : MonoBehaviour
         if (status == SavedGameRequestStatus.Success)
         {
             error.text = "save Read " + status.ToString();
-            // Reading expects the same ASCII '|' layout that was written; an empty or older-format
-            // save will throw in StringToGameData.
+            // Reading expects the same ASCII '|' layout that was written; an older-format save will
+            // throw in StringToGameData.
             string s = Encoding.ASCII.GetString(data);
+
+            // An empty save (none written yet) has nothing to load, so the fields keep their values.
+            if (s.Length == 0)
+            {
+                return;
+            }
 
             GameData1 gameData1 = new GameData1();
 
             // StringToGameData builds a fresh object, so the instance created just above is
             // replaced.
             gameData1 = saveData.StringToGameData(s);
+
+            isStartedFirstTime = gameData1.GetGameStartedFirstTime();
+            doubleCoin = gameData1.GetDoubleCoin();
+            quadraCoin = gameData1.GetQuadraCoin();
+            ads = gameData1.GetAds();
+            hearts = gameData1.GetHearts();
+            coins = gameData1.GetCoins();
+            highScore = gameData1.GetHighScore();
+            abilities = gameData1.GetAbilities();
+            abilitiesTR = gameData1.GetAbilitiesTR();
+            abilitiesT = gameData1.GetAbilitiesT();
+            abilitiesDammage = gameData1.GetAbilitiesDammage();
+            shieldPower = gameData1.GetShieldPower();
+            slots = gameData1.GetSlot();
+            slotAbility = gameData1.GetSlotAbility();
+            health = gameData1.GetHealth();
+            repair = gameData1.GetRepair();
 
             text1.text = gameData1.GameDataToString();
 

@@ -27,6 +27,8 @@ public class Player1 : MonoBehaviour
 
     private float blinkCount;
     private bool dead;
+    // Counts the gun pick-ups, so only the newest gun's reset timer goes back to the single shot.
+    int gunPickups;
     ConnectionHandler ch = new ConnectionHandler();
 
     private void Start()
@@ -475,13 +477,13 @@ public class Player1 : MonoBehaviour
             }
         }
         // The beam is not destroyed, so it can hit again each time the trigger is re-entered.
-        if (collision.tag == "MBBeam")
+        if (collision.tag == "MBBeam" && state == State.Playing)
         {
             Instantiate(hit, transform.position, transform.rotation, transform);
             health -= collision.gameObject.GetComponent<Dammage>().GetDammage();
             ch.SendMsg("h", health.ToString());
         }
-        if (collision.tag == "bomb" || collision.tag == "MBBomb" || collision.tag == "MBullet" || collision.tag == "MMine" || collision.tag == "MRocket" || collision.tag == "MSBeam" || collision.tag == "MSBullet" || collision.tag == "MWBomb" || collision.tag == "MYBomb")
+        if (state == State.Playing && (collision.tag == "bomb" || collision.tag == "MBBomb" || collision.tag == "MBullet" || collision.tag == "MMine" || collision.tag == "MRocket" || collision.tag == "MSBeam" || collision.tag == "MSBullet" || collision.tag == "MWBomb" || collision.tag == "MYBomb"))
         {
             Instantiate(hit, transform.position, transform.rotation, transform);
             health -= collision.gameObject.GetComponent<Dammage>().GetDammage();
@@ -817,18 +819,19 @@ public class Player1 : MonoBehaviour
         qCannon.SetActive(false);
         ch.SendMsg("sp", "sC");
 
-        // From here the collider is on again, but Enemy, Metor and beam hits check for
-        // State.Playing and so miss. Projectile tags and MBBeam have no state check and still
-        // hurt.
+        // From here the collider is on again, but Enemy, Metor, beam, projectile and MBBeam hits
+        // check for State.Playing and so miss.
         state = State.Invincible;
         GetComponent<Collider2D>().enabled = true;
 
-        // Every child except the one named "Ship" is hidden while blinking, including shields or
-        // effects parented here. All of them are switched on again afterwards.
+        // Every shown child except the one named "Ship" is hidden while blinking, including shields
+        // or effects parented here. Those are switched on again afterwards.
+        List<GameObject> hidden = new List<GameObject>();
         foreach (Transform child in transform)
         {
-            if (child.gameObject.name != "Ship")
+            if (child.gameObject.name != "Ship" && child.gameObject.activeSelf)
             {
+                hidden.Add(child.gameObject);
                 child.gameObject.SetActive(false);
             }
         }
@@ -846,11 +849,11 @@ public class Player1 : MonoBehaviour
         // respawn blinks the full count again.
         blinkCount = 0;
 
-        foreach (Transform child in transform)
+        foreach (GameObject child in hidden)
         {
-            if (child.gameObject.name != "Ship")
+            if (child != null)
             {
-                child.gameObject.SetActive(true);
+                child.SetActive(true);
             }
         }
 
@@ -870,6 +873,7 @@ public class Player1 : MonoBehaviour
     /// </summary>
     IEnumerator ResetDoubleShot()
     {
+        int pickup = ++gunPickups;
         int x = 0;
         if (Save.Instance.abilitiesT[0] != 0)
         {
@@ -880,6 +884,10 @@ public class Player1 : MonoBehaviour
             x = 10;
         }
         yield return new WaitForSeconds(x);
+        if (pickup != gunPickups)
+        {
+            yield break;
+        }
         sShot = true;
         dShot = false;
         bullet2.SetActive(false);
@@ -891,6 +899,7 @@ public class Player1 : MonoBehaviour
     }
     IEnumerator ResetTripleShot()
     {
+        int pickup = ++gunPickups;
         int x = 0;
         if (Save.Instance.abilitiesT[1] != 0)
         {
@@ -901,6 +910,10 @@ public class Player1 : MonoBehaviour
             x = 10;
         }
         yield return new WaitForSeconds(x);
+        if (pickup != gunPickups)
+        {
+            yield break;
+        }
         sShot = true;
         tShot = false;
         bullet3.SetActive(false);
@@ -912,6 +925,7 @@ public class Player1 : MonoBehaviour
     }
     IEnumerator ResetQuadraShot()
     {
+        int pickup = ++gunPickups;
         int x = 0;
         if (Save.Instance.abilitiesT[2] != 0)
         {
@@ -922,6 +936,10 @@ public class Player1 : MonoBehaviour
             x = 10;
         }
         yield return new WaitForSeconds(x);
+        if (pickup != gunPickups)
+        {
+            yield break;
+        }
         sShot = true;
         qShot = false;
         bullet4.SetActive(false);

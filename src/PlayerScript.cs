@@ -81,6 +81,8 @@ public class PlayerScript : MonoBehaviour
     private int health;
     private float blinkCount = 0;
     private bool dead;
+    // Counts the gun pick-ups, so only the newest gun's reset timer goes back to the single shot.
+    private int gunPickups;
 
     private float min, max, maxV, minV, move, moveV;
 
@@ -867,13 +869,17 @@ public class PlayerScript : MonoBehaviour
         // Restore collider.
         GetComponent<Collider2D>().enabled = true;
 
-        // Every child except one named exactly "Ship" is hidden during the blink. This includes
-        // shields and effects spawned as children, and the hidden children are re-enabled after
-        // the blink.
+        // Every shown child except one named exactly "Ship" is hidden during the blink. This
+        // includes shields and effects spawned as children, and the hidden children are re-enabled
+        // after the blink.
+        List<GameObject> hidden = new List<GameObject>();
         foreach (Transform t in transform)
         {
-            if(t.gameObject.name != "Ship")
+            if(t.gameObject.name != "Ship" && t.gameObject.activeSelf)
+            {
+                hidden.Add(t.gameObject);
                 t.gameObject.SetActive(false);
+            }
         }
 
         // Blink the ship predifined number of times (with predifined interval).
@@ -898,10 +904,10 @@ public class PlayerScript : MonoBehaviour
         // Enable ship.
         ship.GetComponent<SpriteRenderer>().enabled = true;
 
-        foreach (Transform t in transform)
+        foreach (GameObject g in hidden)
         {
-            if (t.gameObject.name != "Ship")
-                t.gameObject.SetActive(true);
+            if (g != null)
+                g.SetActive(true);
         }
 
         // Clearing dead re-arms the death check in FixedUpdate.
@@ -916,6 +922,7 @@ public class PlayerScript : MonoBehaviour
     /// </summary>
     IEnumerator ResetDoubleShot()
     {
+        int pickup = ++gunPickups;
         // Activate single cannon.
         sCannon.SetActive(true);
         dCannon.SetActive(false);
@@ -928,6 +935,8 @@ public class PlayerScript : MonoBehaviour
         else
             t = 10;
         yield return new WaitForSeconds(t);
+        if (pickup != gunPickups)
+            yield break;
 
         // Reset shot type.
         sShot = true;
@@ -936,6 +945,7 @@ public class PlayerScript : MonoBehaviour
     }
     IEnumerator ResetTripleShot()
     {
+        int pickup = ++gunPickups;
         // Activate single cannon.
         sCannon.SetActive(true);
         dCannon.SetActive(false);
@@ -949,6 +959,8 @@ public class PlayerScript : MonoBehaviour
             t = 10;
 
         yield return new WaitForSeconds(t);
+        if (pickup != gunPickups)
+            yield break;
 
         // Reset shot type.
         sShot = true;
@@ -958,6 +970,7 @@ public class PlayerScript : MonoBehaviour
 
     IEnumerator ResetQuadraShot()
     {
+        int pickup = ++gunPickups;
         // Activate single cannon.
         sCannon.SetActive(true);
         dCannon.SetActive(false);
@@ -971,6 +984,8 @@ public class PlayerScript : MonoBehaviour
             t = 10;
 
         yield return new WaitForSeconds(t);
+        if (pickup != gunPickups)
+            yield break;
 
         // Reset shot type.
         sShot = true;

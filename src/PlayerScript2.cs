@@ -92,14 +92,16 @@ public class PlayerScript2 : MonoBehaviour
             StartCoroutine("Explosion");
             Destroy(collision.gameObject);
         }
-        // Meteors cost a life in every state, including during an explosion or invincibility.
+        // Meteors cost a life in every state, including during an explosion or invincibility;
+        // the death sequence starts only from Playing, so a running one is not started again.
         if (collision.tag == "Metor")
         {
             GamePlayController.lives--;
             Animator myAnimator = GetComponentInChildren<Animator>();
             myAnimator.Play("hit");
             GetComponent<AudioSource>().Play();
-            StartCoroutine("Explosion");
+            if (state == State.Playing)
+                StartCoroutine("Explosion");
             Destroy(collision.gameObject);
         }
     }

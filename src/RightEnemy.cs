@@ -104,8 +104,7 @@ public class RightEnemy : MonoBehaviour
     {
         Instantiate(shipExp, transform.position, transform.rotation);
         yield return new WaitForSeconds(0.2f);
-        Instantiate(plusOH, new Vector3(GameObject.Find("Player").gameObject.transform.position.x, GameObject.Find("Player").gameObject.transform.position.y), Quaternion.identity, GameObject.Find("Player").gameObject.transform);
-        plusOH.Play();
+        Instantiate(plusOH, new Vector3(GameObject.Find("Player").gameObject.transform.position.x, GameObject.Find("Player").gameObject.transform.position.y), Quaternion.identity, GameObject.Find("Player").gameObject.transform).Play();
         GamePlayController.Scores += 100;
 
         if (Save.Instance.quadraCoin)
@@ -122,6 +121,6 @@ public class RightEnemy : MonoBehaviour
     public void SetEnemy()
     {
         GetComponentInChildren<RandomShip>().RandomSprite();
-        transform.position = GetComponentInParent<Transform>().position;
+        transform.position = transform.parent.position;
     }
 }

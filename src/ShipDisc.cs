@@ -162,9 +162,13 @@ public class ShipDisc : MonoBehaviour
 
     }
 
+    // The upgrade whose ButtonsLock is still waiting, or null.
+    GameObject locked;
+
     /*lock coroutine -> cooldown svih buttona */
     IEnumerator ButtonsLock(GameObject ga)
     {
+        locked = ga;
         // Blocks every button while an upgrade animation plays, so a second upgrade cannot start
         // partway through.
         for (int i = 0; i < buttons.Length; i++)
@@ -182,6 +186,7 @@ public class ShipDisc : MonoBehaviour
 
         // Clearing the flag lets the same animation play again on the next press.
         ga.GetComponent<Animator>().SetBool("anim", false);
+        locked = null;
 
     }
 
@@ -346,8 +351,17 @@ public class ShipDisc : MonoBehaviour
     public void Close()
     {
 
-        // Deactivating stops coroutines running on this object, including any ButtonsLock still
-        // waiting.
+        // Deactivating stops coroutines running on this object, so a ButtonsLock still waiting
+        // is ended here.
+        if (locked != null)
+        {
+            for (int i = 0; i < buttons.Length; i++)
+            {
+                buttons[i].GetComponent<Button>().interactable = true;
+            }
+            locked.GetComponent<Animator>().SetBool("anim", false);
+            locked = null;
+        }
         this.gameObject.SetActive(false);
 
     }

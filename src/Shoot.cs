@@ -119,8 +119,7 @@ public class Shoot : MonoBehaviour
             if (SceneManager.GetActiveScene().name != "Room")
             {
                 Save.Instance.StartCoroutine(Hit());
-                Instantiate(plusT, new Vector3(GameObject.Find("Player").gameObject.transform.position.x, GameObject.Find("Player").gameObject.transform.position.y), Quaternion.identity, GameObject.Find("Player").gameObject.transform);
-                plusT.Play();
+                Instantiate(plusT, new Vector3(GameObject.Find("Player").gameObject.transform.position.x, GameObject.Find("Player").gameObject.transform.position.y), Quaternion.identity, GameObject.Find("Player").gameObject.transform).Play();
             }
             //destory multiplier
             Destroy(collision.gameObject);
@@ -137,8 +136,7 @@ public class Shoot : MonoBehaviour
             if (SceneManager.GetActiveScene().name != "Room")
             {
                 Save.Instance.StartCoroutine(Hit());
-                Instantiate(plusTt, new Vector3(GameObject.Find("Player").gameObject.transform.position.x, GameObject.Find("Player").gameObject.transform.position.y), Quaternion.identity, GameObject.Find("Player").gameObject.transform);
-                plusTt.Play();
+                Instantiate(plusTt, new Vector3(GameObject.Find("Player").gameObject.transform.position.x, GameObject.Find("Player").gameObject.transform.position.y), Quaternion.identity, GameObject.Find("Player").gameObject.transform).Play();
             }
             //destroy score point
             Destroy(collision.gameObject);

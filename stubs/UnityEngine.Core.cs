@@ -308,8 +308,8 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// The base of the game's scripts: the engine calls their Awake, Start, FixedUpdate, Update and
-    /// OnTriggerEnter2D (found by name, private too) and runs their coroutines.
+    /// The base of the game's scripts: the engine calls their Awake, Start, FixedUpdate, Update,
+    /// OnTriggerEnter2D and OnDestroy (found by name, private too) and runs their coroutines.
     /// </summary>
     public class MonoBehaviour : Behaviour
     {

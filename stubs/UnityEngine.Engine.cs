@@ -346,7 +346,11 @@ namespace UnityEngine
                     parent.m_Children.Remove(go.transform);
                 go.m_Destroyed = true;
                 foreach (Component c in go.m_Components)
+                {
+                    if (c is MonoBehaviour mb && c.m_Awoken)
+                        Send(mb, "OnDestroy");
                     c.m_Destroyed = true;
+                }
                 return;
             }
             Component component = obj as Component;

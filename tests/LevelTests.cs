@@ -166,6 +166,15 @@ public class LevelTests
         Play.Run("wait 1");
         Assert.Equal(10, Health);
 
+        // A newer gun outlasts the older one's timer: only the triple shot fires.
+        Spawn(Pickup("gun1"), Ship.position.x, Ship.position.y);
+        Play.Run("wait 0.5");
+        Spawn(Pickup("gun2"), Ship.position.x, Ship.position.y);
+        Play.Run("wait 0.7", "click Fire");
+        Assert.True(Active("TripleShot(Clone)"));
+        Assert.False(Active("Shot(Clone)"));
+        Play.Run("wait 4");
+
         string[] guns = { "gun1", "gun2", "gun3" };
         string[] shots = { "DoubleShot(Clone)", "TripleShot(Clone)", "QuadraShot(Clone)" };
         for (int i = 0; i < 3; i++)
@@ -224,6 +233,9 @@ public class LevelTests
         HitShip();
         Assert.Equal(2, Health);
         Play.Run("wait 2.5");
+        // The blink shows again only the parts that were shown.
+        Assert.True(Active("sCannon"));
+        Assert.False(Active("dCannon") || Active("bullet2"));
         HitShip();
         Assert.Equal(1, Health);
     }
@@ -299,8 +311,14 @@ public class LevelTests
         Assert.False(Active("Lock2"));
         Play.Run("click Stat2");
         Assert.True(Get<Animator>("ShieldA").GetBool("anim"));
+        Assert.False(Get<Button>("Disc1").interactable);
         Play.Run("click Close");
         Assert.False(Active("ShipDisc"));
+        // Closed during the upgrade animation: it opens again unlocked.
+        Play.Run("click ShipInfo");
+        Assert.True(Get<Button>("Disc1").interactable);
+        Assert.False(Get<Animator>("ShieldA").GetBool("anim"));
+        Play.Run("click Close");
         Play.Run("click Pause");
         Assert.Equal(1, Time.timeScale);
         Assert.False(Active("PausePanel") || Active("Paused"));
@@ -427,12 +445,15 @@ public class LevelTests
     }
 
     [Fact]
-    public void Rule_CooldownHaltsWhilePaused()
+    public void Rule_CooldownHaltsWhilePausedAndOneNeverWrittenIs300()
     {
         Play.Start();
-        Save.Instance.abilities[2] = true;
+        Save.Instance.abilities[1] = Save.Instance.abilities[2] = true;
         Save.Instance.abilitiesTR[3] = -2;
         Level();
+        Play.Run("click Shield");
+        Assert.False(Get<Button>("Shield").interactable);
+        Assert.Equal("300", GameObject.Find("Shield").transform.GetChild(0).GetComponent<Text>().text);
         Play.Run("click Mine", "click Pause", "wait 5", "click Pause", "wait 1");
         Assert.False(Get<Button>("Mine").interactable);
         Play.Run("wait 1.1");

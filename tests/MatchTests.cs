@@ -330,6 +330,16 @@ public class MatchTests
     }
 
     [Fact]
+    public void AfterARespawnOnlyTheShownPartsShowAgain()
+    {
+        OpenRoom();
+        Player().health = 0;
+        Play.Run("wait 5");
+        Assert.True(Player().sCannon.activeSelf);
+        Assert.False(Player().dCannon.activeSelf || Player().bullet2.activeSelf || Player().laserCannon.activeSelf);
+    }
+
+    [Fact]
     public void AShotBecomesItsMCopyTurnedAndMirrored()
     {
         OpenRoom();

@@ -160,6 +160,10 @@ public class MenuTests
         string dir = Play.Start();
         Play.Run("scene Test", "wait 0.5");
         Assert.Equal("authenticate", Play.Text("Error"));
+        Test test = GameObject.Find("Test").GetComponent<Test>();
+        // Nothing saved yet: the load has nothing to read and the fields stay.
+        Assert.Null(Play.Run("click Load"));
+        Assert.Equal(1500, test.coins);
         Play.Run("click SaveFile", "click LoadFile");
         string saved = Play.Text("Text");
         Assert.StartsWith("True|False|False|False|3|1500|20000|True|", saved);
@@ -168,11 +172,12 @@ public class MenuTests
         Play.Run("click Save", "wait 0.5");
         Assert.Equal("update Success", Play.Text("Error"));
         Assert.Equal(saved, File.ReadAllText(Path.Combine(dir, "Save")));
-        GameObject.Find("Test").GetComponent<Test>().coins = 7;
+        test.coins = 7;
         Play.Run("click SaveFile", "click LoadFile");
         Assert.Contains("|7|", Play.Text("Text1"));
         Play.Run("click Load", "wait 0.5");
         Assert.Equal("save Read Success", Play.Text("Error"));
         Assert.Equal(saved, Play.Text("Text1"));
+        Assert.Equal(1500, test.coins);
     }
 }

@@ -174,10 +174,12 @@ public class SelectTests
         Object.Instantiate(beam, ship.position, Quaternion.identity);
         Play.Run("wait 0.1");
         Assert.Equal(lives - 1, GamePlayController.lives);
-        // A meteor hits in every state.
+        // A meteor hits in every state, but the running death sequence is not started again.
         Object.Instantiate(metor, ship.position, Quaternion.identity);
         Play.Run("wait 0.1");
         Assert.Equal(lives - 2, GamePlayController.lives);
+        Play.Run("wait 0.6");
+        Assert.InRange(ship.position.x, -6.6f, -6.4f);
     }
 
     [Fact]

@@ -165,11 +165,16 @@ public class StoreTests
     }
 
     [Fact]
-    public void TheRewardedVideoGives500Coins()
+    public void TheRewardedVideoGives500CoinsOnceAndOnlyWhenWatchedToTheEnd()
     {
         OpenStore(0);
+        // The store opened again: the first one's ads are gone with it.
+        Play.Run("click Main Menu", "wait 0.5", "click Store", "wait 0.5");
         long coins = Save.Instance.coins;
         Play.Run("click FreeCoins", "wait 0.2");
+        Assert.Equal(coins + 500, Save.Instance.coins);
+        // A video closed before its end raises only the close.
+        GameObject.Find("AdMob").GetComponent<AdMob>().HandleRewardBasedVideoClosed(null, EventArgs.Empty);
         Assert.Equal(coins + 500, Save.Instance.coins);
     }
 
