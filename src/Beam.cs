@@ -39,14 +39,14 @@ public class Beam : MonoBehaviour
         // second.
         if (axes == Axes.x)
         {
-            float num = speed * Time.deltaTime;
-            transform.Translate(Vector3.left * num);
+            float move = speed * Time.deltaTime;
+            transform.Translate(Vector3.left * move);
             return;
         }
         if (axes == Axes.y)
         {
-            float num2 = speed * Time.deltaTime;
-            transform.Translate(Vector3.down * num2);
+            float move = speed * Time.deltaTime;
+            transform.Translate(Vector3.down * move);
         }
     }
 

@@ -116,8 +116,8 @@ public class Enemy : MonoBehaviour
     public void MoveEnemy()
     {
         currentSpeed = speed / 1.5f;
-        float num = currentSpeed * Time.deltaTime;
-        transform.Translate(Vector3.down * num);
+        float move = currentSpeed * Time.deltaTime;
+        transform.Translate(Vector3.down * move);
     }
 
     private IEnumerator Explosion()

@@ -21,10 +21,10 @@ public class Metor : MonoBehaviour
         // A new random speed is picked every frame, so the fall rate jitters between minSpeed and
         // maxSpeed rather than staying fixed.
         speed = Random.Range(minSpeed, maxSpeed);
-        float num = speed * Time.deltaTime;
+        float move = speed * Time.deltaTime;
         // The sideways drift is lean units per second, chosen once in SetPosition, while the
         // downward step is the per-frame speed.
-        transform.Translate(Time.deltaTime * lean, -num, 0f);
+        transform.Translate(Time.deltaTime * lean, -move, 0f);
     }
 
     private void SetPosition()
