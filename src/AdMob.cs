@@ -263,9 +263,6 @@ public class AdMob : MonoBehaviour
         // Create an empty ad request.
         AdRequest request1 = new AdRequest.Builder().Build();
         bannerView3.LoadAd(request1);
-        // ads2 is built but not passed to the banner below, which uses ads1; both are 80 by 250,
-        // so the size is the same either way.
-        AdSize ads2 = new AdSize(80, 250);
         bannerView4 = new BannerView(
             bannerID,
             ads1
@@ -286,9 +283,8 @@ public class AdMob : MonoBehaviour
     //request raward video 
     public void RequestRewardedVideo()
     {
-        string adUnitId = rvID;
         //init the reward video
-        this.rewardBasedVideo.LoadAd(new AdRequest.Builder().Build(), adUnitId);
+        this.rewardBasedVideo.LoadAd(new AdRequest.Builder().Build(), rvID);
         Debug.Log("Requested Rewarded Video");
     }
     IEnumerator ShowAdWhenReady(string ad)

@@ -524,10 +524,9 @@ public class Test : MonoBehaviour
                 // replaced with '?'.
                 byte[] data = Encoding.ASCII.GetBytes(s);
 
-                SavedGameMetadataUpdate metadata;
-                SavedGameMetadataUpdate.Builder builder = new SavedGameMetadataUpdate.Builder();
-                metadata = builder.WithUpdatedDescription("Saved At: " + System.DateTime.Now.ToString())
-                           .Build();
+                SavedGameMetadataUpdate metadata = new SavedGameMetadataUpdate.Builder()
+                    .WithUpdatedDescription("Saved At: " + System.DateTime.Now.ToString())
+                    .Build();
                 ((PlayGamesPlatform)Social.Active).SavedGame.CommitUpdate(meta, metadata, data, SaveUpdate);
             }
             else
@@ -558,11 +557,7 @@ public class Test : MonoBehaviour
                 return;
             }
 
-            GameData1 gameData1 = new GameData1();
-
-            // StringToGameData builds a fresh object, so the instance created just above is
-            // replaced.
-            gameData1 = saveData.StringToGameData(s);
+            GameData1 gameData1 = saveData.StringToGameData(s);
 
             isStartedFirstTime = gameData1.GetGameStartedFirstTime();
             doubleCoin = gameData1.GetDoubleCoin();
@@ -635,11 +630,9 @@ public class Test : MonoBehaviour
 
     public void LoadFile()
     {
-        GameData1 gameData2 = new GameData1();
-
         // Requires SaveFile to have run first; otherwise s is null and Split throws
         // NullReferenceException.
-        gameData2 = saveData.StringToGameData(s);
+        GameData1 gameData2 = saveData.StringToGameData(s);
 
         text1.text = gameData2.GameDataToString();
     }

@@ -101,60 +101,57 @@ public class Player1 : MonoBehaviour
     public GameObject sCannon, dCannon, tCannon, qCannon, fShActivator, shActivator, buLight, laserCannon, bombCannons, beamCannon;
     private void SetChildren()
     {
-        // The array is replaced by the saved slots on the next line, so the saved array's length
-        // drives the loop.
-        int[] s = new int[6];
-        s = Save.Instance.slotAbility;
+        int[] abilities = Save.Instance.slotAbility;
         // Each slot value turns on its object and announces it with "sp". Values 1, 3 and 9 share
         // the beam cannon, and 5, 7 and 10 share the bomb cannons. Other values do nothing.
-        for (int i = 0; i < s.Length; i++)
+        for (int i = 0; i < abilities.Length; i++)
         {
-            if (s[i] == 1)
+            if (abilities[i] == 1)
             {
                 beamCannon.SetActive(true);
                 ch.SendMsg("sp", "bC");
             }
-            if (s[i] == 2)
+            if (abilities[i] == 2)
             {
                 shActivator.SetActive(true);
                 ch.SendMsg("sp", "shA");
             }
-            if (s[i] == 3)
+            if (abilities[i] == 3)
             {
                 beamCannon.SetActive(true);
                 ch.SendMsg("sp", "bC");
             }
-            if (s[i] == 4)
+            if (abilities[i] == 4)
             {
                 buLight.SetActive(true);
                 ch.SendMsg("sp", "buL");
             }
-            if (s[i] == 5)
+            if (abilities[i] == 5)
             {
                 bombCannons.SetActive(true);
                 ch.SendMsg("sp", "boC");
             }
-            if (s[i] == 6)
+            if (abilities[i] == 6)
             {
                 laserCannon.SetActive(true);
                 ch.SendMsg("sp", "lC");
             }
-            if (s[i] == 7)
+            if (abilities[i] == 7)
             {
                 bombCannons.SetActive(true);
                 ch.SendMsg("sp", "boC");
             }
-            if (s[i] == 8)
+            if (abilities[i] == 8)
             {
                 fShActivator.SetActive(true);
                 ch.SendMsg("sp", "fsA");
             }
-            if (s[i] == 9)
+            if (abilities[i] == 9)
             {
                 beamCannon.SetActive(true);
                 ch.SendMsg("sp", "bC");
             }
-            if (s[i] == 10)
+            if (abilities[i] == 10)
             {
                 bombCannons.SetActive(true);
                 ch.SendMsg("sp", "boC");
@@ -317,8 +314,6 @@ public class Player1 : MonoBehaviour
     {
         if (state != State.Explosion && Time.timeScale != 0)
         {
-            Vector3 spawn = new Vector3(transform.position.x, transform.position.y + transform.localScale.y / 2);
-
             // Pickups and resets set which of the four flags are on. Fire spawns one prefab per
             // flag that is set. sBullet swaps each one for its alternate prefab.
             if (sShot)
@@ -466,8 +461,7 @@ public class Player1 : MonoBehaviour
                 // effects and message still happen.
                 if (health > 0)
                 {
-                    int x = collision.gameObject.GetComponent<Dammage>().GetDammage();
-                    health -= x;
+                    health -= collision.gameObject.GetComponent<Dammage>().GetDammage();
                 }
                 Instantiate(hit, transform.position, transform.rotation, transform);
                 Instantiate(hit, transform.position, transform.rotation, transform);
@@ -495,8 +489,7 @@ public class Player1 : MonoBehaviour
         {
             if (state == State.Playing)
             {
-                int y = collision.gameObject.GetComponent<Dammage>().GetDammage();
-                health -= y;
+                health -= collision.gameObject.GetComponent<Dammage>().GetDammage();
                 Instantiate(hit, transform.position, transform.rotation, transform);
                 ch.SendMsg("h", health.ToString());
                 Destroy(collision.gameObject);
@@ -509,8 +502,7 @@ public class Player1 : MonoBehaviour
             {
                 if (health > 0)
                 {
-                    int a = collision.gameObject.GetComponent<Dammage>().GetDammage();
-                    health -= a;
+                    health -= collision.gameObject.GetComponent<Dammage>().GetDammage();
                 }
                 Instantiate(hit, transform.position, transform.rotation, transform);
                 Instantiate(hit, transform.position, transform.rotation, transform);

@@ -201,8 +201,7 @@ public class PlayerScript : MonoBehaviour
         // Each slot holds an ability code. Codes 1, 3 and 9 show the beam cannon, 5, 7 and 10 the
         // bomb cannons, and 2, 4, 6 and 8 one object each. Any other code, such as 0, shows
         // nothing. Objects are only ever switched on here.
-        int[] abilities = new int[6];
-        abilities = Save.Instance.slotAbility;
+        int[] abilities = Save.Instance.slotAbility;
 
         for (int i = 0; i < abilities.Length; i++)
         {
@@ -306,8 +305,6 @@ public class PlayerScript : MonoBehaviour
         {
             if (Time.timeScale != 0)
             {
-                    Vector3 pos = new Vector3(transform.position.x, transform.position.y + transform.localScale.y / 2);
-
                     // Each active shot flag selects its cannon guide. When more than one flag is
                     // true, the last one checked (single, double, triple, quadra) decides which
                     // guide stays visible. sBullet picks the s-variant prefab of the same shot.
