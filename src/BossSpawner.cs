@@ -5,11 +5,11 @@ public class BossSpawner : MonoBehaviour
     [SerializeField]
     private GameObject[] boss;
 
-    private int i;
+    private int spawned;
 
     public float time;
 
-    private GameObject isBoss;
+    private GameObject currentBoss;
 
     private void Start()
     {
@@ -21,13 +21,13 @@ public class BossSpawner : MonoBehaviour
         // every frame after that.
         if (Time.timeSinceLevelLoad > time)
         {
-            isBoss = GameObject.FindGameObjectWithTag("Boss");
+            currentBoss = GameObject.FindGameObjectWithTag("Boss");
             // Only one boss may exist at a time; the next prefab in order spawns once the tagged
             // Boss is gone, and nothing spawns after the array runs out.
-            if (i < boss.Length && isBoss == null)
+            if (spawned < boss.Length && currentBoss == null)
             {
-                Instantiate(boss[i], transform.position, Quaternion.identity);
-                i++;
+                Instantiate(boss[spawned], transform.position, Quaternion.identity);
+                spawned++;
             }
         }
     }

@@ -15,16 +15,16 @@ public class Destroy : MonoBehaviour
         {
             if (Save.Instance.abilitiesT[6] != 0)
             {
-                i = Save.Instance.abilitiesT[6];
+                lifetime = Save.Instance.abilitiesT[6];
             }
             else
             {
-                i = 2;
+                lifetime = 2;
             }
         }
         else
         {
-            i = 3;
+            lifetime = 3;
         }
         StartCoroutine(DestroyObject());
     }
@@ -36,10 +36,10 @@ public class Destroy : MonoBehaviour
     private IEnumerator DestroyObject()
     {
         // Real time is used, so the object still expires on schedule while timeScale is 0.
-        yield return new WaitForSecondsRealtime(i);
+        yield return new WaitForSecondsRealtime(lifetime);
         Destroy(gameObject);
         yield break;
     }
 
-    private int i;
+    private int lifetime;
 }

@@ -29,7 +29,7 @@ public class Enemy2 : MonoBehaviour
     }
     public float period = 2.0f;
 
-    bool dirRight = true;
+    bool dirUp = true;
 
     // Update is called once per frame
     void Update()
@@ -56,7 +56,7 @@ public class Enemy2 : MonoBehaviour
         //sine movement when near player
         if (this.transform.position.x>-4.2f)
         {
-            if (dirRight)
+            if (dirUp)
             {
                 transform.Translate(Vector2.up * Random.Range(minSpeed, maxSpeed) / 2.5f * Time.deltaTime);
             }
@@ -66,11 +66,11 @@ public class Enemy2 : MonoBehaviour
             }
             if (transform.position.y >= 4.5f)
             {
-                dirRight = false;
+                dirUp = false;
             }
             if (transform.position.y <= -3)
             {
-                dirRight = true;
+                dirUp = true;
             }
         }
         else

@@ -17,7 +17,7 @@ public class LeftEnemy : MonoBehaviour
     public bool s;
     float max,min;
     float speed;
-    bool dead, i;
+    bool dead, goLeft;
 
     // Start is called before the first frame update
     void Start()
@@ -35,7 +35,7 @@ public class LeftEnemy : MonoBehaviour
         // Needs to be spawned under an EnemySpawner, whose speed is already scaled in its Start.
         speed = GetComponentInParent<EnemySpawner>().speed;
         // A coin flip picks which way the ship turns once it reaches the low band.
-        i = UnityEngine.Random.Range(0, 2) == 1;
+        goLeft = UnityEngine.Random.Range(0, 2) == 1;
     }
 
     // Update is called once per frame
@@ -80,7 +80,7 @@ public class LeftEnemy : MonoBehaviour
             }
             else if (transform.position.y <= min +3 )
             {
-                if(i)
+                if(goLeft)
                 {
                     transform.Translate(Vector2.left * speed * 1.5f * Time.deltaTime);
                     GetComponentInChildren<RandomShip>().RotateLeft();

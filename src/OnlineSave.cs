@@ -288,7 +288,7 @@ class GameData1
     /// </summary>
     public GameData1 StringToGameData(string save)
     {
-        GameData1 gameData2 = new GameData1();
+        GameData1 gameData = new GameData1();
         
 
         // Running index into the split fields; each read advances it by one to stay aligned with
@@ -297,77 +297,77 @@ class GameData1
 
         string[] data = save.Split('|');
 
-        gameData2.isStartedFirstTime = Convert.ToBoolean(data[plus]);
+        gameData.isStartedFirstTime = Convert.ToBoolean(data[plus]);
         plus++;
 
-        gameData2.doubleCoin = Convert.ToBoolean(data[plus]);
+        gameData.doubleCoin = Convert.ToBoolean(data[plus]);
         plus++;
 
-        gameData2.quadraCoin = Convert.ToBoolean(data[plus]);
+        gameData.quadraCoin = Convert.ToBoolean(data[plus]);
         plus++;
 
-        gameData2.ads = Convert.ToBoolean(data[plus]);
+        gameData.ads = Convert.ToBoolean(data[plus]);
         plus++;
 
-        gameData2.hearts = Convert.ToInt32(data[plus]);
+        gameData.hearts = Convert.ToInt32(data[plus]);
         plus++;
         
-        gameData2.coins = Convert.ToInt32(data[plus]);
+        gameData.coins = Convert.ToInt32(data[plus]);
         plus++;
         
-        gameData2.highScore = Convert.ToInt32(data[plus]);
+        gameData.highScore = Convert.ToInt32(data[plus]);
         plus++;
 
         // Fills the new object's default-sized arrays, so the saved counts must match these
         // lengths: 10, 10, 10, 10, 2, 6, 6.
         for (int i = 0; i < abilities.Length; i++)
         {
-            gameData2.abilities[i] = Convert.ToBoolean(data[plus]);
+            gameData.abilities[i] = Convert.ToBoolean(data[plus]);
             plus++;
         }
 
         for (int i = 0; i < abilitiesTR.Length; i++)
         {
-            gameData2.abilitiesTR[i] = Convert.ToInt32(data[plus]);
+            gameData.abilitiesTR[i] = Convert.ToInt32(data[plus]);
             plus++;
         }
 
         for (int i = 0; i < abilitiesT.Length; i++)
         {
-            gameData2.abilitiesT[i] = float.Parse(data[plus]);
+            gameData.abilitiesT[i] = float.Parse(data[plus]);
             plus++;
         }
 
         for (int i = 0; i < abilitiesDammage.Length; i++)
         {
-            gameData2.abilitiesDammage[i] = Convert.ToInt32(data[plus]);
+            gameData.abilitiesDammage[i] = Convert.ToInt32(data[plus]);
             plus++;
         }
 
         for (int i = 0; i < shieldPower.Length; i++)
         {
-            gameData2.shieldPower[i] = Convert.ToInt32(data[plus]);
+            gameData.shieldPower[i] = Convert.ToInt32(data[plus]);
             plus++;
         }
 
         for (int i = 0; i < slots.Length; i++)
         {
-            gameData2.slots[i] = Convert.ToBoolean(data[plus]);
+            gameData.slots[i] = Convert.ToBoolean(data[plus]);
             plus++;
         }
 
         for (int i = 0; i < slotAbility.Length; i++)
         {
-            gameData2.slotAbility[i] = Convert.ToInt32(data[plus]);
+            gameData.slotAbility[i] = Convert.ToInt32(data[plus]);
             plus++;
         }
 
-        gameData2.health = Convert.ToInt32(data[plus]);
+        gameData.health = Convert.ToInt32(data[plus]);
         plus++;
 
-        gameData2.repair = Convert.ToInt32(data[plus]);
+        gameData.repair = Convert.ToInt32(data[plus]);
 
-        return gameData2;
+        return gameData;
     }
 }
 
@@ -557,26 +557,26 @@ public class Test : MonoBehaviour
                 return;
             }
 
-            GameData1 gameData1 = saveData.StringToGameData(s);
+            GameData1 gameData = saveData.StringToGameData(s);
 
-            isStartedFirstTime = gameData1.GetGameStartedFirstTime();
-            doubleCoin = gameData1.GetDoubleCoin();
-            quadraCoin = gameData1.GetQuadraCoin();
-            ads = gameData1.GetAds();
-            hearts = gameData1.GetHearts();
-            coins = gameData1.GetCoins();
-            highScore = gameData1.GetHighScore();
-            abilities = gameData1.GetAbilities();
-            abilitiesTR = gameData1.GetAbilitiesTR();
-            abilitiesT = gameData1.GetAbilitiesT();
-            abilitiesDammage = gameData1.GetAbilitiesDammage();
-            shieldPower = gameData1.GetShieldPower();
-            slots = gameData1.GetSlot();
-            slotAbility = gameData1.GetSlotAbility();
-            health = gameData1.GetHealth();
-            repair = gameData1.GetRepair();
+            isStartedFirstTime = gameData.GetGameStartedFirstTime();
+            doubleCoin = gameData.GetDoubleCoin();
+            quadraCoin = gameData.GetQuadraCoin();
+            ads = gameData.GetAds();
+            hearts = gameData.GetHearts();
+            coins = gameData.GetCoins();
+            highScore = gameData.GetHighScore();
+            abilities = gameData.GetAbilities();
+            abilitiesTR = gameData.GetAbilitiesTR();
+            abilitiesT = gameData.GetAbilitiesT();
+            abilitiesDammage = gameData.GetAbilitiesDammage();
+            shieldPower = gameData.GetShieldPower();
+            slots = gameData.GetSlot();
+            slotAbility = gameData.GetSlotAbility();
+            health = gameData.GetHealth();
+            repair = gameData.GetRepair();
 
-            text1.text = gameData1.GameDataToString();
+            text1.text = gameData.GameDataToString();
 
             Debug.Log("Data Read");
         }
@@ -632,9 +632,9 @@ public class Test : MonoBehaviour
     {
         // Requires SaveFile to have run first; otherwise s is null and Split throws
         // NullReferenceException.
-        GameData1 gameData2 = saveData.StringToGameData(s);
+        GameData1 gameData = saveData.StringToGameData(s);
 
-        text1.text = gameData2.GameDataToString();
+        text1.text = gameData.GameDataToString();
     }
 
     // Update is called once per frame

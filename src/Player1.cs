@@ -83,16 +83,16 @@ public class Player1 : MonoBehaviour
 
         aSource = GetComponent<AudioSource>();
         StartCoroutine(Firing());
-        s = Save.Select;
-        if (s == "Stick")
+        controlMode = Save.Select;
+        if (controlMode == "Stick")
         {
             stick = true;
         }
-        if (s == "Buttons")
+        if (controlMode == "Buttons")
         {
             buttons = true;
         }
-        if (s == "Phone")
+        if (controlMode == "Phone")
         {
             phone = true;
         }
@@ -866,16 +866,16 @@ public class Player1 : MonoBehaviour
     IEnumerator ResetDoubleShot()
     {
         int pickup = ++gunPickups;
-        int x = 0;
+        int duration = 0;
         if (Save.Instance.abilitiesT[0] != 0)
         {
-            x = Save.Instance.abilitiesT[0];
+            duration = Save.Instance.abilitiesT[0];
         }
         else
         {
-            x = 10;
+            duration = 10;
         }
-        yield return new WaitForSeconds(x);
+        yield return new WaitForSeconds(duration);
         if (pickup != gunPickups)
         {
             yield break;
@@ -892,16 +892,16 @@ public class Player1 : MonoBehaviour
     IEnumerator ResetTripleShot()
     {
         int pickup = ++gunPickups;
-        int x = 0;
+        int duration = 0;
         if (Save.Instance.abilitiesT[1] != 0)
         {
-            x = Save.Instance.abilitiesT[1];
+            duration = Save.Instance.abilitiesT[1];
         }
         else
         {
-            x = 10;
+            duration = 10;
         }
-        yield return new WaitForSeconds(x);
+        yield return new WaitForSeconds(duration);
         if (pickup != gunPickups)
         {
             yield break;
@@ -918,16 +918,16 @@ public class Player1 : MonoBehaviour
     IEnumerator ResetQuadraShot()
     {
         int pickup = ++gunPickups;
-        int x = 0;
+        int duration = 0;
         if (Save.Instance.abilitiesT[2] != 0)
         {
-            x = Save.Instance.abilitiesT[2];
+            duration = Save.Instance.abilitiesT[2];
         }
         else
         {
-            x = 10;
+            duration = 10;
         }
-        yield return new WaitForSeconds(x);
+        yield return new WaitForSeconds(duration);
         if (pickup != gunPickups)
         {
             yield break;
@@ -943,7 +943,7 @@ public class Player1 : MonoBehaviour
     }
 
     Select select;
-    string s;
+    string controlMode;
     bool stick, buttons, phone;
     List<byte> dataList;
     byte[] data;
@@ -953,56 +953,56 @@ public class Player1 : MonoBehaviour
 
     public void Shield()
     {
-        int x = 0, y = 0;
+        int duration = 0, power = 0;
         // Shield power defaults to 20 and duration to 10 s when the saved values are 0. The
         // message is "Shield:x:y:power:duration".
         if (Save.Instance.shieldPower[0] != 0)
         {
-            y = Save.Instance.shieldPower[0];
+            power = Save.Instance.shieldPower[0];
         }
         else
         {
-            y = 20;
+            power = 20;
         }
 
         if (Save.Instance.abilitiesT[3] != 0)
         {
-            x = Save.Instance.abilitiesT[3];
+            duration = Save.Instance.abilitiesT[3];
         }
         else
         {
-            x = 10;
+            duration = 10;
         }
 
         Instantiate(shield, transform.position, Quaternion.identity, transform);
-        ch.SendMsg("SH", "Shield:" + transform.position.x + ":" + transform.position.y + ":" + y + ":" + x);
+        ch.SendMsg("SH", "Shield:" + transform.position.x + ":" + transform.position.y + ":" + power + ":" + duration);
     }
 
     public void FrontShield()
     {
-        int x = 0, y = 0;
+        int duration = 0, power = 0;
         if (Save.Instance.shieldPower[1] != 0)
         {
-            y = Save.Instance.shieldPower[1];
+            power = Save.Instance.shieldPower[1];
         }
         else
         {
             // The default power comes from the prefab's own Shield component.
-            y = frontShield.GetComponent<Shield>().shieldP;
+            power = frontShield.GetComponent<Shield>().shieldP;
         }
 
         if (Save.Instance.abilitiesT[4] != 0)
         {
-            x = Save.Instance.abilitiesT[4];
+            duration = Save.Instance.abilitiesT[4];
         }
         else
         {
-            x = 10;
+            duration = 10;
         }
 
         Instantiate(frontShield, transform.position, Quaternion.identity, transform);
         // The prefab's tag is the message kind, so the receiver must recognise that tag.
-        ch.SendMsg("SH", frontShield.gameObject.tag + ":" + transform.position.x + ":" + transform.position.y + ":" + y + ":" + x);
+        ch.SendMsg("SH", frontShield.gameObject.tag + ":" + transform.position.x + ":" + transform.position.y + ":" + power + ":" + duration);
     }
 
     public void Mine()
@@ -1012,29 +1012,29 @@ public class Player1 : MonoBehaviour
 
     public void BlueBeam()
     {
-        int y = 0, d = 0;
+        int duration = 0, damage = 0;
         // Duration defaults to 2 and damage to 200 when unset. The beam is spawned 2.5 above the
         // ship and parented, so it follows the ship.
         if (Save.Instance.abilitiesT[7] != 0)
         {
-            y = Save.Instance.abilitiesT[7];
+            duration = Save.Instance.abilitiesT[7];
         }
         else
         {
-            y = 2;
+            duration = 2;
         }
         if(Save.Instance.abilitiesDammage[4] != 0)
         {
-            d = Save.Instance.abilitiesDammage[4];
+            damage = Save.Instance.abilitiesDammage[4];
         }
         else
         {
-            d = 200;
+            damage = 200;
         }
 
         Instantiate(blueBeam, new Vector3(transform.position.x, transform.position.y + 2.5f), Quaternion.identity, transform);
         // The message is "x:y:duration:damage", with y already including the 2.5 offset.
-        ch.SendMsg("BB", transform.position.x + ":" + (transform.position.y + 2.5f) + ":" + y + ":" + d);
+        ch.SendMsg("BB", transform.position.x + ":" + (transform.position.y + 2.5f) + ":" + duration + ":" + damage);
     }
     public void BlueBomb()
     {
@@ -1059,20 +1059,20 @@ public class Player1 : MonoBehaviour
 
     public void SBullet()
     {
-        int x = 0;
+        int duration = 0;
         if (Save.Instance.abilitiesT[5] != 0)
         {
-            x = Save.Instance.abilitiesT[5];
+            duration = Save.Instance.abilitiesT[5];
         }
         else
         {
-            x = 10;
+            duration = 10;
         }
         sBullet = true;
         Instantiate(lightning, new Vector3(transform.position.x, transform.position.y + 0.6f), Quaternion.identity, transform);
         // The message is "x:y:duration", where y is the lightning's spawn height 0.6 above the
         // ship.
-        ch.SendMsg("SB", transform.position.x + ":" + (transform.position.y + 0.6f) + ":" + x);
+        ch.SendMsg("SB", transform.position.x + ":" + (transform.position.y + 0.6f) + ":" + duration);
         StartCoroutine(ResetSBullet());
     }
 
@@ -1080,16 +1080,16 @@ public class Player1 : MonoBehaviour
     {
         // The duration is read again with the same rule as SBullet, so the message sent and the
         // actual timeout agree only while abilitiesT[5] is unchanged.
-        int x = 0;
+        int duration = 0;
         if (Save.Instance.abilitiesT[5] != 0)
         {
-            x = Save.Instance.abilitiesT[5];
+            duration = Save.Instance.abilitiesT[5];
         }
         else
         {
-            x = 10;
+            duration = 10;
         }
-        yield return new WaitForSeconds(x);
+        yield return new WaitForSeconds(duration);
         sBullet = false;
         // This finds the instance by the name Unity gives a clone, "(Clone)" after the prefab
         // name. Renaming the prefab breaks it. Only the first match is destroyed.

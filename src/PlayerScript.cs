@@ -87,7 +87,7 @@ public class PlayerScript : MonoBehaviour
     private float min, max, maxV, minV, move, moveV;
 
     private Select select;
-    private string s;
+    private string controlMode;
     private bool stick, buttons, phone;
 
     // Gun guides.
@@ -142,12 +142,12 @@ public class PlayerScript : MonoBehaviour
         StartCoroutine("Firing");
 
         // Get select toggle.
-        s = Save.Select;
-        if (s == "Stick")
+        controlMode = Save.Select;
+        if (controlMode == "Stick")
             stick = true;
-        if (s == "Buttons")
+        if (controlMode == "Buttons")
             buttons = true;
-        if (s == "Phone")
+        if (controlMode == "Phone")
             phone = true;
     }
 

@@ -16,7 +16,7 @@ public class RightEnemy : MonoBehaviour
     public bool s;
     float max, min;
     float speed;
-    bool dead,i;
+    bool dead,goLeft;
 
     // Start is called before the first frame update
     void Start()
@@ -29,7 +29,7 @@ public class RightEnemy : MonoBehaviour
         min = -Camera.main.orthographicSize + 0.5f;
         time = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManagerScript>().fireRate;
         speed = GetComponentInParent<EnemySpawner>().speed;
-        i = UnityEngine.Random.Range(0, 2) == 1;
+        goLeft = UnityEngine.Random.Range(0, 2) == 1;
     }
 
     // Update is called once per frame
@@ -67,7 +67,7 @@ public class RightEnemy : MonoBehaviour
             }
             else if (transform.position.y > min + 3 && transform.position.x > .5f )
             {
-                if (i)
+                if (goLeft)
                 {
                     transform.Translate(Vector2.left * speed * 3f * Time.deltaTime);
                     GetComponentInChildren<RandomShip>().RotateLeft();
