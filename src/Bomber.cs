@@ -82,21 +82,20 @@ public class Bomber : MonoBehaviour
         yield return new WaitForSeconds(1f);
         // The reward comes after a one-second delay, and the quadruple coin bonus wins over
         // double.
-        GamePlayController.Scores += 1000L;
+        GamePlayController.Scores += 1000;
         if (Save.Instance.quadraCoin)
         {
-            Save.Instance.coins += 200L;
+            Save.Instance.coins += 200;
         }
         else if (Save.Instance.doubleCoin)
         {
-            Save.Instance.coins += 100L;
+            Save.Instance.coins += 100;
         }
         else
         {
-            Save.Instance.coins += 50L;
+            Save.Instance.coins += 50;
         }
         Destroy(gameObject);
-        yield break;
     }
 
     public GameObject bullet;

@@ -21,7 +21,7 @@ public class BomberSpawner : MonoBehaviour
             fireTime = Time.timeSinceLevelLoad + 40f;
             // Bombers are parented to this spawner and appear every 40 seconds after the first one
             // at fireTime.
-            Instantiate(bomber, transform.position, Quaternion.identity, base.transform);
+            Instantiate(bomber, transform.position, Quaternion.identity, transform);
             GetComponent<AudioSource>().Play();
         }
     }

@@ -38,7 +38,6 @@ public class Destroy : MonoBehaviour
         // Real time is used, so the object still expires on schedule while timeScale is 0.
         yield return new WaitForSecondsRealtime(lifetime);
         Destroy(gameObject);
-        yield break;
     }
 
     private int lifetime;

@@ -32,10 +32,10 @@ public class Enemy : MonoBehaviour
         if (transform.position.y <= -5.3f)
         {
             Destroy(gameObject);
-            if (GamePlayController.Scores - 30L >= 0L)
+            if (GamePlayController.Scores - 30 >= 0)
             {
                 Instantiate(minusTt, GameObject.Find("Player").gameObject.transform).Play();
-                GamePlayController.Scores -= 30L;
+                GamePlayController.Scores -= 30;
             }
         }
         if (Time.timeSinceLevelLoad > fireTime)
@@ -126,23 +126,22 @@ public class Enemy : MonoBehaviour
         // Real-time wait, so a paused game does not hold up the score and coin reward.
         yield return new WaitForSecondsRealtime(0.2f);
         Instantiate(plusOH, new Vector3(GameObject.Find("Player").gameObject.transform.position.x, GameObject.Find("Player").gameObject.transform.position.y), Quaternion.identity, GameObject.Find("Player").gameObject.transform).Play();
-        GamePlayController.Scores += 100L;
+        GamePlayController.Scores += 100;
         if (Save.Instance.quadraCoin)
         {
             // Coin reward is 10, doubled to 20 or quadrupled to 40, with quadraCoin taking
             // priority.
-            Save.Instance.coins += 40L;
+            Save.Instance.coins += 40;
         }
         else if (Save.Instance.doubleCoin)
         {
-            Save.Instance.coins += 20L;
+            Save.Instance.coins += 20;
         }
         else
         {
-            Save.Instance.coins += 10L;
+            Save.Instance.coins += 10;
         }
         Destroy(gameObject);
-        yield break;
     }
 
     public ParticleSystem plusOH;

@@ -110,7 +110,7 @@ public class LeftEnemy : MonoBehaviour
         Instantiate(shipExp, transform.position, transform.rotation);
         yield return new WaitForSeconds(0.2f);
         Instantiate(plusOH, new Vector3(GameObject.Find("Player").gameObject.transform.position.x, GameObject.Find("Player").gameObject.transform.position.y), Quaternion.identity, GameObject.Find("Player").gameObject.transform).Play();
-        GamePlayController.Scores += 100L;
+        GamePlayController.Scores += 100;
 
         if (Save.Instance.quadraCoin)
         {

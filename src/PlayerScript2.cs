@@ -122,7 +122,7 @@ public class PlayerScript2 : MonoBehaviour
         transform.position = new Vector3(-10, 0, 0);
         yield return new WaitForSeconds(shipInvincibleTime);
         //turn on the renderer to make the ship appear
-        GetComponentInChildren<SpriteRenderer>().enabled = true; ;
+        GetComponentInChildren<SpriteRenderer>().enabled = true;
         //move ship to start position
         while (transform.position.x < -6.5f)
         {

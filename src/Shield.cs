@@ -54,7 +54,7 @@ public class Shield : MonoBehaviour
         // Tells other players how long this shield will last, as "tag:seconds".
         if (GameObject.FindGameObjectWithTag("CH"))
         {
-            GameObject.FindGameObjectWithTag("CH").GetComponent<ConnectionHandler>().SendMsg("DS", gameObject.tag.ToString() + ":" + time.ToString());
+            GameObject.FindGameObjectWithTag("CH").GetComponent<ConnectionHandler>().SendMsg("DS", gameObject.tag + ":" + time.ToString());
         }
         // Timed destroy; breaking earlier in Update destroys it immediately instead.
         Destroy(gameObject, time);
@@ -71,11 +71,11 @@ public class Shield : MonoBehaviour
             Instantiate(exp, new Vector3(this.transform.position.x, this.transform.position.y + 0.6f), Quaternion.identity);
             if (gameObject.tag=="FShield" && GameObject.FindGameObjectWithTag("CH"))
             {
-                GameObject.FindGameObjectWithTag("CH").GetComponent<ConnectionHandler>().SendMsg("DS", gameObject.tag.ToString() + ":" + 0);
+                GameObject.FindGameObjectWithTag("CH").GetComponent<ConnectionHandler>().SendMsg("DS", gameObject.tag + ":" + 0);
             }
             else if (gameObject.tag == "Shield" && GameObject.FindGameObjectWithTag("CH"))
             {
-                GameObject.FindGameObjectWithTag("CH").GetComponent<ConnectionHandler>().SendMsg("DS", gameObject.tag.ToString() + ":" + 0);
+                GameObject.FindGameObjectWithTag("CH").GetComponent<ConnectionHandler>().SendMsg("DS", gameObject.tag + ":" + 0);
             }
             Destroy(gameObject);
         }
