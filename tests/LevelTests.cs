@@ -7,8 +7,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Issue 5, the levels (jobs 1 for the level, 3 to 11 and 13), played through the host on level1
-/// and level2, then the rules they rest on.
+/// The levels, played through the host on level1 and level2, then the rules they rest on.
 /// </summary>
 public class LevelTests
 {
@@ -84,7 +83,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job1_ShipStaysInsideItsArea()
+    public void ShipStaysInsideItsArea()
     {
         Play.Start();
         Level();
@@ -98,7 +97,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job3_LevelWaitsForTheTapAndShowsHudAndEquippedAbilities()
+    public void LevelWaitsForTheTapAndShowsHudAndEquippedAbilities()
     {
         Play.Start();
         Save.Instance.coins = 70;
@@ -125,7 +124,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job4_ShotsLowerHealthAndKillsGiveScoreAndCoins()
+    public void ShotsLowerHealthAndKillsGiveScoreAndCoins()
     {
         Play.Start();
         Level();
@@ -154,7 +153,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job5_RepairHealsUpToTheMaximumAndGunsLastTheirTime()
+    public void RepairHealsUpToTheMaximumAndGunsLastTheirTime()
     {
         Play.Start();
         Save.Instance.abilitiesT[0] = Save.Instance.abilitiesT[1] = Save.Instance.abilitiesT[2] = 1;
@@ -189,7 +188,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job6_EachAbilityButtonDoesItsEffectAndCountsDown()
+    public void EachAbilityButtonDoesItsEffectAndCountsDown()
     {
         Play.Start();
         for (int i = 0; i < 10; i++)
@@ -214,7 +213,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job7_AtZeroHealthTheShipExplodesLosesALifeAndComesBackInvincible()
+    public void AtZeroHealthTheShipExplodesLosesALifeAndComesBackInvincible()
     {
         Play.Start();
         Save.Instance.health = 2;
@@ -241,7 +240,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job8_GameOverContinueReplayAndMainMenu()
+    public void GameOverContinueReplayAndMainMenu()
     {
         string dir = Play.Start();
         int interstitials = 0;
@@ -293,7 +292,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job9_PauseAndTheShipDescription()
+    public void PauseAndTheShipDescription()
     {
         Play.Start();
         Save.Instance.abilities[1] = true;
@@ -330,7 +329,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job10_InGameStoreFillsItsPanelsAndSavesOnClose()
+    public void InGameStoreFillsItsPanelsAndSavesOnClose()
     {
         string dir = Play.Start();
         Save.Instance.coins = 1000;
@@ -345,7 +344,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job11_BossesOneAtATimeThenTheNextLevel()
+    public void BossesOneAtATimeThenTheNextLevel()
     {
         Play.Start();
         Level();
@@ -374,7 +373,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job11_AbilityAndBossCoinPickups()
+    public void AbilityAndBossCoinPickups()
     {
         Play.Start();
         Level();
@@ -394,7 +393,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job13_LeftEnemyScoresAndTheHitRewardArrives()
+    public void LeftEnemyScoresAndTheHitRewardArrives()
     {
         Play.Start();
         Level();
@@ -413,7 +412,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Rule_DamageFollowsUpgradesAndTheLevel()
+    public void DamageFollowsUpgradesAndTheLevel()
     {
         Play.Start();
         Save.Instance.abilitiesDammage[0] = 4;
@@ -429,7 +428,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Rule_ShieldTakesTheHitsUntilItsPowerIsGone()
+    public void ShieldTakesTheHitsUntilItsPowerIsGone()
     {
         Play.Start();
         Save.Instance.abilities[1] = true;
@@ -445,7 +444,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Rule_CooldownHaltsWhilePausedAndOneNeverWrittenIs300()
+    public void CooldownHaltsWhilePausedAndOneNeverWrittenIs300()
     {
         Play.Start();
         Save.Instance.abilities[1] = Save.Instance.abilities[2] = true;
@@ -461,7 +460,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Rule_EveryEnemyIsWorth100AndQuadraCoinWinsOverDouble()
+    public void EveryEnemyIsWorth100AndQuadraCoinWinsOverDouble()
     {
         Play.Start();
         Save.Instance.doubleCoin = Save.Instance.quadraCoin = true;
@@ -479,7 +478,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Rule_PauseCannotLeaveGameOver()
+    public void PauseCannotLeaveGameOver()
     {
         Play.Start();
         Save.Instance.health = 1;

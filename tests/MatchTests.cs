@@ -13,7 +13,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Issue 7, the two-player match, played through the host against a second host process; then
+/// The two-player match, played through the host against a second host process; then
 /// the messages and their mirroring.
 /// </summary>
 public class MatchTests

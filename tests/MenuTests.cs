@@ -4,8 +4,8 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Issue 2's try of the host and issue 4: the main menu, languages, the small buttons, the loading
-/// button and the cloud-save test screen, played through the host's commands.
+/// The host's show and quit, the main menu, languages, the small buttons, the loading button and
+/// the cloud-save test screen, played through the host's commands.
 /// </summary>
 public class MenuTests
 {

@@ -5,8 +5,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 3, Save: progress, sign-in and cloud save, played through the host, each test on its own
-/// save folder; then the rules the jobs rest on.
+/// Save: progress, sign-in and cloud save, played through the host, each test on its own save
+/// folder; then the rules they rest on.
 /// </summary>
 public class SaveTests
 {

@@ -3,8 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 5, jobs 1 (controller select), 2 (ability slots) and 12 (the side-view ship), played
-/// through the host.
+/// The controller select, the ability slots and the side-view ship, played through the host.
 /// </summary>
 public class SelectTests
 {

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Issue 6: the Store scene's upgrades, prompt, slots, hearts, saving, ads and sounds, then the
+/// The Store scene's upgrades, prompt, slots, hearts, saving, ads and sounds, then the
 /// price and level rules, played through the host's commands.
 /// </summary>
 public class StoreTests
