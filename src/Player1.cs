@@ -46,7 +46,6 @@ public class Player1 : MonoBehaviour
         {
             ch = GameObject.FindGameObjectWithTag("CH").GetComponent<ConnectionHandler>();
         }
-            aSource = GetComponent<AudioSource>();
 
         // A stored health of 0 means unset, and the default of 10 is used. The same rule restores
         // health on respawn.
