@@ -54,6 +54,9 @@ public class MatchTests
             foreach (string command in commands)
                 process.StandardInput.WriteLine(command);
             process.StandardInput.Flush();
+            // A host told to quit is let end first, so nothing is typed into its closed input.
+            if (commands.Contains("quit"))
+                process.WaitForExit(20000);
         }
 
         // What show prints there now (an unknown command marks its end).
